@@ -123,7 +123,7 @@ public class CollectGUI : MonoBehaviour {
 				SingletonMonoBehaviour<CommonManager>.Instance.setNo(no);
 				SingletonMonoBehaviour<CommonManager>.Instance.Jump(collider2D.transform.FindChild ("ImageChara").gameObject, 0f);
 				// エフェクト
-				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab("effect_select", collider2D.transform.FindChild ("ImageChara").transform.position, 2f);
+				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab("Prefab/effect_select", collider2D.transform.FindChild ("ImageChara").transform.position, 2f);
 				collider2D.transform.FindChild ("ImageSelect").gameObject.SetActive (true);
 			} else {
 				Debug.Log("other");

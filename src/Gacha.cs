@@ -306,7 +306,7 @@ public class Gacha : MonoBehaviour {
 		text_name.text = CommonManager.Instance.GetName(no);
 		
     SoundManager.Instance.PlaySE(14);
-		CommonManager.Instance.GetPrefab("effect_song", Vector2.zero, 3.5f);
+		CommonManager.Instance.GetPrefab("Prefab/effect_song", Vector2.zero, 3.5f);
     
     // キャラレべルごとに処理
     if(is_chara == 0) {

@@ -53,10 +53,15 @@ public class ImobileManager : SingletonMonoBehaviour<ImobileManager> {
 	}
 
 	public void ShowBannerAd() {
+		// The first call shows the banner spot and keeps its view id; later calls show that view again.
+		if( imobile_id == 0 )
+			imobile_id = IMobileSdkAdsUnityPlugin.show(IMOBILE_BANNER_SID);
+		else
+			IMobileSdkAdsUnityPlugin.setVisibility(imobile_id, true );
 	}
 
 	public void HideBannerAd() {
-		// Does nothing while imobile_id is 0, its default.
+		// Does nothing until ShowBannerAd has set imobile_id.
 		if( imobile_id != 0 )
 			IMobileSdkAdsUnityPlugin.setVisibility(imobile_id, false );
 	}

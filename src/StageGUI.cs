@@ -19,7 +19,7 @@ public class StageGUI : MonoBehaviour
 		SingletonMonoBehaviour<AdmobManager>.Instance.ShowBannerAd();
 
 		// サウンドの再生
-		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(SoundManager.eSoundBGM.BGM_STAGE);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(SoundManager.TYPE_BGM_STAGE);
 
 		text_comp = GameObject.Find("TextComp").GetComponent<Text>();
 		text_comp.text = SingletonMonoBehaviour<DataBaseManager>.Instance.getStageClearCount().ToString() + "/" + MAX_STAGE.ToString();
@@ -73,7 +73,7 @@ public class StageGUI : MonoBehaviour
 		}
 
 		// SE再生
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.eSoundSE.SE_CANCEL);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BACK);
 
 		// タイトルにフェードする
 		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("title", 0.2f);
@@ -126,7 +126,7 @@ public class StageGUI : MonoBehaviour
 		obj.transform.FindChild ("ImageSelect").gameObject.SetActive (true);
 
 		// SE再生
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.eSoundSE.SE_NEXTSTAGE);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_STAGE);
 
 
 		// Saving and fading wait 0.3 s so the scale effect and sound play first.

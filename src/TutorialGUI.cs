@@ -48,7 +48,7 @@ public class TutorialGUI : MonoBehaviour {
 		image_result = GameObject.Find("ImageResult");
 		image_result.SetActive(false);
 		
-		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(SoundManager.BGM.BGM_PLAY);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(SoundManager.TYPE_BGM_PLAY);
 
 		StartCoroutine(Tutorial());
 	}
@@ -85,7 +85,7 @@ public class TutorialGUI : MonoBehaviour {
 		
 		StartCoroutine(ShowText("指引玩家"));
         SingletonMonoBehaviour<CommonManager>.Instance.MoveToX(sprite_tap.gameObject, 300, 0.5f);
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.PUYON_IN);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_SLIDE);
 		sprite_tap.sprite = Resources.Load<Sprite>("Image/button_icon80");
 		yield return new WaitForSeconds(0.5f);
 		// Integer division: 1920 / 5 = 384 units downward.
@@ -150,7 +150,7 @@ public class TutorialGUI : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		yield return StartCoroutine(WaitTap());
 		StartCoroutine(ShowText("只用一击就把全部的敌人\n都弹出去的话就能过关！"));
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.LEVEL_OK);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_OK);
 		
 		// 移動中にタップ 
 		yield return StartCoroutine(WaitTap());
@@ -173,7 +173,7 @@ public class TutorialGUI : MonoBehaviour {
         SingletonMonoBehaviour<CommonManager>.Instance.MoveToXY(player.gameObject, 0, 1, 0.5f);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo(player.gameObject, 2, 0.5f);
 		StartCoroutine(ShowText("以全" + 100.ToString() + "个关卡\n通关为目标努力吧！！"));
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.STAR);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_STAR);
 		image_result.SetActive(true);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleLoop(GameObject.Find("TextPlay").gameObject, 1.1f);
         SingletonMonoBehaviour<CommonManager>.Instance.MoveFromX(image_result, 1920, 0.5f);
@@ -186,7 +186,7 @@ public class TutorialGUI : MonoBehaviour {
 		if (SingletonMonoBehaviour<CommonManager>.Instance.IsButton(0.2f)) {
 			return;
 		}
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.BUTTON);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BUTTON);
 		StartCoroutine(Play());
 	}
 
@@ -201,7 +201,7 @@ public class TutorialGUI : MonoBehaviour {
 		if (SingletonMonoBehaviour<CommonManager>.Instance.IsButton(0.2f)) {
 			return;
 		}
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.BUTTON);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BUTTON);
         // Retry reloads this tutorial scene.
         SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("tutorial", 0.2f);
 	}
@@ -210,7 +210,7 @@ public class TutorialGUI : MonoBehaviour {
 		if (SingletonMonoBehaviour<CommonManager>.Instance.IsButton(0.2f)) {
 			return;
 		}
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.PUYON_IN);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_SLIDE);
         SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel("title", 0.2f);
 	}	
 	
@@ -219,7 +219,7 @@ public class TutorialGUI : MonoBehaviour {
 		// After Destroy the object compares equal to null from the next frame on, so the effect
 		// plays once.
 		if (enemy_object != null && SingletonMonoBehaviour<CommonManager>.Instance.IsOut(enemy_object)) {
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.SE.EXPLOSION);
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_OUT);
 			SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab("Prefab/effect_out", enemy_object.transform.position, 1.5f);
 			Destroy(enemy_object);
 		}
