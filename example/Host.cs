@@ -12,6 +12,7 @@ public static class Host
 	static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
 	const float PixelsToUnits = 9.6f / 1920;
 	static bool building_assets;
+	const int PlayerWallLayer = 8, EnemyLayer = 9;
 
 	static GameObject Node(string name, Transform parent, float x = 0, float y = 0)
 	{
@@ -257,6 +258,10 @@ public static class Host
 			go.AddComponent<SpriteRenderer>();
 			go.AddComponent<BoxCollider2D>();
 		}
+		// The walls bought round the board hold the player's marble only: targets still leave it.
+		Resources.Load<GameObject>("Prefab/WallPlayer").layer = PlayerWallLayer;
+		foreach (string enemy in new[] { "Enemy", "EnemySmall", "EnemyLarge" }) Resources.Load<GameObject>("Prefab/" + enemy).layer = EnemyLayer;
+		Physics2D.IgnoreLayerCollision(PlayerWallLayer, EnemyLayer);
 
 		GameObject text = Prefab("Prefab/Text", "Untagged", true);
 		text.AddComponent<Text>();

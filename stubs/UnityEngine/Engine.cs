@@ -93,6 +93,7 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(source.name, false, source.transform is RectTransform);
 			go.tag = source.tag;
+			go.layer = source.layer;
 			go.active = source.active;
 			map[source] = go;
 			map[source.transform] = go.transform;

@@ -60,6 +60,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
+		public int layer;
 		internal bool active = true;
 		internal bool keep;
 		internal bool asset;

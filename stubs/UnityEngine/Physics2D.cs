@@ -45,6 +45,7 @@ namespace UnityEngine
 	{
 		const int SubSteps = 4;
 		const float Bounce = 0.9f;
+		static HashSet<KeyValuePair<int, int>> ignored = new HashSet<KeyValuePair<int, int>>();
 		internal static HashSet<KeyValuePair<Collider2D, Collider2D>> contacts = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
 
 		static List<Collider2D> Colliders()
@@ -108,6 +109,13 @@ namespace UnityEngine
 			return depth > -0.01f && ra > 0;
 		}
 
+		/// <summary>The project's layer collision settings: objects on these two layers pass through each other.</summary>
+		public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
+		{
+			if (ignore) { ignored.Add(new KeyValuePair<int, int>(a, b)); ignored.Add(new KeyValuePair<int, int>(b, a)); }
+			else { ignored.Remove(new KeyValuePair<int, int>(a, b)); ignored.Remove(new KeyValuePair<int, int>(b, a)); }
+		}
+
 		static float InverseMass(Collider2D c) { return c.body != null ? 1f / c.body.mass : 0f; }
 
 		public static void Simulate(float dt)
@@ -127,7 +135,7 @@ namespace UnityEngine
 						CircleCollider2D a = all[i] as CircleCollider2D;
 						Collider2D b = all[j];
 						if (a == null || i == j || (b is CircleCollider2D && j < i) || a.gameObject == b.gameObject) continue;
-						if (a.body == null && b.body == null) continue;
+						if ((a.body == null && b.body == null) || ignored.Contains(new KeyValuePair<int, int>(a.gameObject.layer, b.gameObject.layer))) continue;
 						Vector2 n, point;
 						float depth;
 						if (!Touch(a, b, out n, out depth, out point)) continue;
