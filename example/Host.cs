@@ -210,7 +210,7 @@ public static class Host
 	{
 		GameObject go = Prefab(path, tag);
 		go.AddComponent<SpriteRenderer>();
-		go.AddComponent<Rigidbody2D>().drag = 1.5f;
+		go.AddComponent<Rigidbody2D>().drag = 0.5f;
 		go.AddComponent<CircleCollider2D>().radius = radius;
 		return go;
 	}

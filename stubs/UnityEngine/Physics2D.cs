@@ -44,7 +44,7 @@ namespace UnityEngine
 	public static class Physics2D
 	{
 		const int SubSteps = 4;
-		const float Bounce = 0.9f;
+		const float Bounce = 1f;
 		static HashSet<KeyValuePair<int, int>> ignored = new HashSet<KeyValuePair<int, int>>();
 		internal static HashSet<KeyValuePair<Collider2D, Collider2D>> contacts = new HashSet<KeyValuePair<Collider2D, Collider2D>>();
 
