@@ -113,30 +113,17 @@ public static class Host
 		Image("ImageAlpha", canvas).GetComponent<Image>().color = new Color(0, 0, 0, 0);
 	}
 
-	static void Stage()
+	/// <summary>Stage select and collection: a count, a scrolling grid of entries, Title and share buttons.</summary>
+	static void ListScreen<T>(string name, int columns, float cell) where T : MonoBehaviour, new()
 	{
-		GameObject gui = Scene<StageGUI>("StageGUI");
+		GameObject gui = Scene<T>(name);
 		Transform canvas = Canvas("Canvas");
 		Label("TextComp", canvas, 0, 800);
 		GameObject scroll = Node("ScrollView", canvas);
 		scroll.AddComponent<ScrollRect>();
 		GridLayoutGroup grid = Node("Content", scroll.transform, 0, 500).AddComponent<GridLayoutGroup>();
-		grid.columns = 5;
-		grid.cell = 180;
-		Press("ButtonTitle", canvas, -300, 650, gui, "OnTitle");
-		Press("ButtonTwitter", canvas, 300, 650, gui, "OnTwitter");
-	}
-
-	static void Collect()
-	{
-		GameObject gui = Scene<CollectGUI>("CollectGUI");
-		Transform canvas = Canvas("Canvas");
-		Label("TextComp", canvas, 0, 800);
-		GameObject scroll = Node("ScrollView", canvas);
-		scroll.AddComponent<ScrollRect>();
-		GridLayoutGroup grid = Node("Content", scroll.transform, 0, 500).AddComponent<GridLayoutGroup>();
-		grid.columns = 4;
-		grid.cell = 250;
+		grid.columns = columns;
+		grid.cell = cell;
 		Press("ButtonTitle", canvas, -300, 650, gui, "OnTitle");
 		Press("ButtonTwitter", canvas, 300, 650, gui, "OnTwitter");
 	}
@@ -312,10 +299,10 @@ public static class Host
 		Application.persistentDataPath = dataPath;
 		Assets();
 		SceneManager.scenes["title"] = Title;
-		SceneManager.scenes["stage"] = Stage;
+		SceneManager.scenes["stage"] = () => ListScreen<StageGUI>("StageGUI", 5, 180);
 		SceneManager.scenes["play"] = Play;
 		SceneManager.scenes["tutorial"] = Tutorial;
-		SceneManager.scenes["collect"] = Collect;
+		SceneManager.scenes["collect"] = () => ListScreen<CollectGUI>("CollectGUI", 4, 250);
 		SceneManager.LoadScene("title");
 		Engine.Step();
 	}

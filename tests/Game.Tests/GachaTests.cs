@@ -4,8 +4,6 @@ using Xunit;
 
 public class GachaTests : GameFixture
 {
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-
 	void Draw(int no)
 	{
 		Rolls.Queued.Enqueue(no);

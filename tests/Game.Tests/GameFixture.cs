@@ -41,6 +41,7 @@ public abstract class GameFixture : IDisposable
 
 	protected static DataBaseManager Db { get { return SingletonMonoBehaviour<DataBaseManager>.Instance; } }
 	protected static CommonManager Common { get { return SingletonMonoBehaviour<CommonManager>.Instance; } }
+	protected static bool Active(string name) { return GameObject.Find(name) != null; }
 	protected static string TextOf(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 
 	/// <summary>Opens play on `level` through the title's Start button, past the tutorial.</summary>

@@ -3,8 +3,6 @@ using Xunit;
 
 public class PlayTests : GameFixture
 {
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-
 	void Miss() { Run("drag 0 -2 -2 -2", "wait 2"); }
 
 	[Fact]

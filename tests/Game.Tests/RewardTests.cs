@@ -3,8 +3,6 @@ using Xunit;
 
 public class RewardTests : GameFixture
 {
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-
 	void ClearStageOne() { Run("drag 0 -2 0 -4", "wait 5"); }
 
 	[Fact]
@@ -61,24 +59,25 @@ public class RewardTests : GameFixture
 		Assert.False(Active("ButtonMovie"));
 	}
 
-	void ClearWithReviewPrompt()
+	/// <summary>Clears stage 40 with no reward roll and the review roll won.</summary>
+	void ClearRollingForReview(float reviewPanelY = 0)
 	{
 		Rolls.Queued.Enqueue(2);
 		Rolls.Queued.Enqueue(0);
 		Run("drag 0 -3 0 -5", "wait 6");
-		Assert.Equal(0, GameObject.Find("ImageReview").transform.localPosition.y, 1);
+		Assert.Equal(reviewPanelY, GameObject.Find("ImageReview").transform.localPosition.y, 1);
 	}
 
 	[Fact]
 	public void ReviewPromptFromLevelTwentyWithOkNgAndLater()
 	{
 		OpenPlay(40);
-		ClearWithReviewPrompt();
+		ClearRollingForReview();
 		Run("tap ButtonReviewLater", "wait 1");
 		Assert.Equal(0, Db.getDB("Review"));
 
 		Run("tap ButtonRetry", "wait 1.5");
-		ClearWithReviewPrompt();
+		ClearRollingForReview();
 		int gold = Db.getDB("Gold");
 		Run("tap ButtonReviewOK", "wait 1");
 		Assert.Equal(gold + 800, Db.getDB("Gold"));
@@ -87,25 +86,24 @@ public class RewardTests : GameFixture
 
 		Db.setDB("Review", 0);
 		Run("tap ButtonRetry", "wait 1.5");
-		ClearWithReviewPrompt();
+		ClearRollingForReview();
 		Run("tap ButtonReviewNG", "wait 1");
 		Assert.Equal(1, Db.getDB("Review"));
 		Run("tap ButtonRetry", "wait 1.5");
-		Rolls.Queued.Enqueue(2);
-		Rolls.Queued.Enqueue(0);
-		Run("drag 0 -3 0 -5", "wait 6");
-		Assert.Equal(1920, GameObject.Find("ImageReview").transform.localPosition.y, 1);
+		ClearRollingForReview(1920);
 	}
 
 	[Fact]
-	public void InterstitialsShowOnTheTwentyFourthResultAndTheTwelfthBetween()
+	public void BannersHideInPlayShowOnResultsAndInterstitialsKeepTheirSchedule()
 	{
 		OpenPlay(1);
+		Assert.Contains("[AdMob] banner hidden", Log);
 		Common.play_count = 22;
 		Run("drag 0 -2 -2 -2", "wait 2", "tap ButtonRetry", "wait 1.5");
 		Assert.DoesNotContain("interstitial shown", Log);
 		Run("drag 0 -2 -2 -2", "wait 2");
 		Assert.Contains("[AdMob] interstitial shown", Log);
+		Assert.EndsWith("[AdMob] banner shown" + System.Environment.NewLine, Log);
 		Assert.DoesNotContain("[i-mobile] show YOUR_INTERSTITIAL_SPOT_ID", Log);
 		Common.play_count = 11;
 		Run("tap ButtonRetry", "wait 1.5", "drag 0 -2 0 -4", "wait 5");

@@ -5,7 +5,6 @@ using Xunit;
 
 public class TitleTests : GameFixture
 {
-	static bool Active(string name) { return GameObject.Find(name) != null; }
 	static float Alpha(string name) { return GameObject.Find(name).GetComponent<Image>().color.a; }
 	static SoundManager Sound { get { return SingletonMonoBehaviour<SoundManager>.Instance; } }
 
