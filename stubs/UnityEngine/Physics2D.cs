@@ -110,10 +110,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>The project's layer collision settings: objects on these two layers pass through each other.</summary>
-		public static void IgnoreLayerCollision(int a, int b, bool ignore = true)
+		public static void IgnoreLayerCollision(int a, int b)
 		{
-			if (ignore) { ignored.Add(new KeyValuePair<int, int>(a, b)); ignored.Add(new KeyValuePair<int, int>(b, a)); }
-			else { ignored.Remove(new KeyValuePair<int, int>(a, b)); ignored.Remove(new KeyValuePair<int, int>(b, a)); }
+			ignored.Add(new KeyValuePair<int, int>(a, b));
+			ignored.Add(new KeyValuePair<int, int>(b, a));
 		}
 
 		static float InverseMass(Collider2D c) { return c.body != null ? 1f / c.body.mass : 0f; }
