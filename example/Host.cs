@@ -202,12 +202,13 @@ public static class Host
 		return go;
 	}
 
-	static void Child(GameObject parent, string name)
+	static GameObject Child(GameObject parent, string name)
 	{
 		GameObject go = new GameObject(name, true, parent.transform is RectTransform);
 		go.transform.SetParent(parent.transform, false);
 		if (go.transform is RectTransform) go.AddComponent<Image>();
 		else go.AddComponent<SpriteRenderer>();
+		return go;
 	}
 
 	static void Assets()
@@ -224,7 +225,7 @@ public static class Host
 		foreach (string se in new[] { "se_enemy", "se_wall", "se_start", "se_shot", "se_out", "se_stage", "se_back", "se_clear", "se_ok", "se_miss", "se_scale", "se_slide", "se_retry", "se_gold", "se_get", "se_get_new", "se_button", "se_star", "se_rare", "se_fon", "se_get_levelup", "se_window", "se_thunder", "se_warp", "se_gacha_pre" })
 			Resources.assets["Sound/" + se] = new AudioClip(se, 0.5f);
 		foreach (string effect in new[] { "effect_enemy", "effect_wall", "effect_out", "effect_dead", "effect_warp", "effect_thunder", "effect_gold", "effect_coin1", "effect_coin2", "effect_coin3", "effect_star", "effect_rare", "effect_song", "effect_select", "effect_gacha", "effect_gacha_pre" })
-			Prefab("Prefab/" + effect).AddComponent<SpriteRenderer>();
+			Prefab("Prefab/" + effect, effect == "effect_star" ? "Star" : "Untagged").AddComponent<SpriteRenderer>();
 
 		GameObject player = Marble("Prefab/Player", "Player", 0.3f);
 		foreach (string child in new[] { "Arrow", "ArrowPre", "effect_power", "effect_aura" }) Child(player, child);
@@ -232,7 +233,7 @@ public static class Host
 		foreach (string[] enemy in new[] { new[] { "Enemy", "0.35" }, new[] { "EnemySmall", "0.25" }, new[] { "EnemyLarge", "0.5" } })
 		{
 			GameObject go = Marble("Prefab/" + enemy[0], "Enemy", float.Parse(enemy[1], Invariant));
-			Child(go, "Flame");
+			Child(go, "Flame").GetComponent<SpriteRenderer>().color = Color.yellow;
 			go.AddComponent<Enemy>();
 		}
 		GameObject warp = Prefab("Prefab/Warp", "Warp");
@@ -304,6 +305,8 @@ public static class Host
 		SceneManager.scenes["tutorial"] = Tutorial;
 		SceneManager.scenes["collect"] = () => ListScreen<CollectGUI>("CollectGUI", 4, 250);
 		SceneManager.LoadScene("title");
+		// As in Unity, the title's Start runs before the first input arrives.
+		Engine.Step();
 		Engine.Step();
 	}
 

@@ -1258,9 +1258,9 @@ public class PlayGUI : MonoBehaviour {
 	{
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
 		SingletonMonoBehaviour<CommonManager>.Instance.MoveToY( image_lock, 1920, 0.5f ) ;
-		// This resets the state to TYPE_PLAY. If the dialog was opened from the miss screen,
-		// Update treats input as aiming again.
-		type = eGameType.TYPE_PLAY;
+		// The dialog is opened from the miss screen, so this returns to its frozen state; Retry
+		// starts the stage again.
+		type = eGameType.TYPE_MISS;
 	}
 
 	public void OnStageBonus()

@@ -13,15 +13,21 @@ public class PlayTests : GameFixture
 		Assert.Contains("初回", TextOf("TextResultBonus"));
 		Assert.True(Db.getStageClear(1));
 		Assert.Equal(10000 + 100 + 2, Db.getDB("Gold"));
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Star").Length);
 
-		Run("tap ButtonRetry", "wait 1.5", "drag 0 -2 0 -4", "wait 5");
+		Run("tap ButtonRetry", "wait 1.5");
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Star"));
+		Run("drag 0 -2 0 -4", "wait 5");
 		Assert.Equal("クリア！", TextOf("TextResultBonus"));
 		Assert.Equal(10102 + 10 + 2, Db.getDB("Gold"));
 
 		Run("tap ButtonNext", "wait 1.5");
 		Assert.Equal("2", TextOf("TextStage"));
 		Assert.Equal(2, Db.getDB("Stage"));
-		Assert.Single(GameObject.FindGameObjectsWithTag("Enemy"));
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Star"));
+		GameObject[] targets = GameObject.FindGameObjectsWithTag("Enemy");
+		Assert.Single(targets);
+		Assert.NotEqual(Color.white, targets[0].transform.FindChild("Flame").GetComponent<SpriteRenderer>().color);
 		Run("tap ButtonStage", "wait 1");
 		Assert.Equal("stage", Application.loadedLevelName);
 	}
@@ -79,6 +85,9 @@ public class PlayTests : GameFixture
 		Assert.False(Active("ButtonLockOK"));
 
 		Run("tap ButtonLockCancel", "wait 1");
+		int logged = Log.Length;
+		Run("drag 0 -2 0 -4", "wait 2");
+		Assert.DoesNotContain("shot", Log.Substring(logged));
 		Db.setDB("Gold", 10000);
 		Run("tap ButtonRetry", "wait 1.5");
 		for (int i = 0; i < 6; i++) Common.setMiss(5);
