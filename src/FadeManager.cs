@@ -4,9 +4,6 @@ using UnityEngine.SceneManagement;
 
 public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 
-	// 暗転の濃さ（0:透明 1:真っ黒）
-	public float fade_alpha = 0f;
-
 	private bool is_fading = false;
 
 	void Awake () {
@@ -28,23 +25,9 @@ public class FadeManager : SingletonMonoBehaviour<FadeManager> {
 
 	IEnumerator TransScene( string scene, float interval ) {
 		is_fading = true;
-		float time = 0f;
-		while( time < interval ){
-			fade_alpha = Mathf.Lerp( 0f, 1f, time / interval );
-			time += Time.deltaTime;
-			yield return null;
-		}
-		fade_alpha = 1f;
-
+		yield return new WaitForSeconds( interval );	// 暗転
 		SceneManager.LoadScene( scene );
-
-		time = 0f;
-		while( time < interval ){
-			fade_alpha = Mathf.Lerp( 1f, 0f, time / interval );
-			time += Time.deltaTime;
-			yield return null;
-		}
-		fade_alpha = 0f;
+		yield return new WaitForSeconds( interval );	// 明転
 		is_fading = false;
 	}
 }
