@@ -538,7 +538,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
         qu.eulerAngles = new Vector3(t2.localEulerAngles.x, t2.localEulerAngles.y, t2.localEulerAngles.z);
 
-        t1.rotation = qu;
+        t1.localRotation = qu;
 
         t1.localScale = new Vector3(t2.localScale.x, t2.localScale.y, t2.localScale.z);
     }

@@ -1258,9 +1258,8 @@ public class PlayGUI : MonoBehaviour {
 	{
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
 		SingletonMonoBehaviour<CommonManager>.Instance.MoveToY( image_lock, 1920, 0.5f ) ;
-		// The dialog is opened from the miss screen, so this returns to its frozen state; Retry
-		// starts the stage again.
-		type = eGameType.TYPE_MISS;
+		// The dialog opens over the miss or clear screen without changing the state, so Cancel
+		// leaves that screen as it was; Retry or Next start play again.
 	}
 
 	public void OnStageBonus()
@@ -1873,7 +1872,7 @@ public class PlayGUI : MonoBehaviour {
 		if( time == 0 ){
 			SingletonMonoBehaviour<DataBaseManager>.Instance.setDB( "Gold", gold, "Etc" );
 		}
-		SingletonMonoBehaviour<TextManager>.Instance.setText( image_gold.transform.position, "+" + score.ToString() + "G", 50, Color.yellow, 1f, false, TextManager.eTextType.TYPE_SCALEUP );
+		SingletonMonoBehaviour<TextManager>.Instance.setText( image_gold.transform.position, ( score < 0 ? "" : "+" ) + score.ToString() + "G", 50, Color.yellow, 1f, false, TextManager.eTextType.TYPE_SCALEUP );
 		text_gold.text = gold.ToString() + "G";
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton( image_gold );
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton( text_gold.gameObject );

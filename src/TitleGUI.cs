@@ -108,9 +108,8 @@ public class TitleGUI : MonoBehaviour {
             SingletonMonoBehaviour<CommonManager>.Instance.ScaleLoop(button_gacha_bonus, 1.1f);
         }
         else{
-            // With no bonus to draw attention, the pulse moves to the start button instead, and
-            // the bonus button is hidden.
-            SingletonMonoBehaviour<CommonManager>.Instance.ScaleLoop(button_start, 1.05f);
+            // With no bonus to draw attention, the pulse moves to the start button instead (started
+            // by TitleMove once the button has scaled in), and the bonus button is hidden.
             button_gacha_bonus.SetActive(false);
         }
 

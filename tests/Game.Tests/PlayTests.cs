@@ -95,5 +95,10 @@ public class PlayTests : GameFixture
 		Run("tap ButtonLock", "wait 1", "tap ButtonLockOK", "wait 2");
 		Assert.Equal(10000 - 250, Db.getDB("Gold"));
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag("Wall").Length);
+
+		for (int i = 0; i < 7; i++) Common.setMiss(5);
+		Run("tap ButtonStage", "wait 1", "tap ImageStage1", "wait 1.5", "drag 0 -2 0 -4", "wait 5");
+		Run("tap ButtonLock", "wait 1", "tap ButtonLockCancel", "wait 1", "tap ButtonTwitter", "wait 1");
+		Assert.Contains("「ステージ1」クリア！", Log);
 	}
 }
