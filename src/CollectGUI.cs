@@ -20,7 +20,7 @@ public class CollectGUI : MonoBehaviour {
 		// imageとtextとbool 読み込み
 
 		// BGM
-		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(2);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(SoundManager.TYPE_BGM_STAGE);
 
 		//キャラ数
 		text_comp = GameObject.Find("TextComp").GetComponent<Text>();
@@ -69,7 +69,7 @@ public class CollectGUI : MonoBehaviour {
 	public void OnTitle(){
 		if(SingletonMonoBehaviour<CommonManager>.Instance.IsButton(0.2f)) return;
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(6);
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BACK);
 		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel ("title", 0.2f);
 	}
 
@@ -113,7 +113,7 @@ public class CollectGUI : MonoBehaviour {
 				if(!SingletonMonoBehaviour<CommonManager>.Instance.IsChara(no))return;
 
 				// セレクトSE
-				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(8);
+				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_OK);
 
 				// キャラ更新
 				SingletonMonoBehaviour<DataBaseManager>.Instance.setDB ("No", no, "Etc");	

@@ -19,13 +19,13 @@ public class Enemy : MonoBehaviour {
 			foreach( ContactPoint2D point in collision.contacts ){
 				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab("Prefab/effect_enemy",point.point,1.5f );
 			}
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(0);	// BALL-BALL SE
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_ENEMY);	// BALL-BALL SE
 		}
 		else if( collision.gameObject.CompareTag( "Wall" )){
 			foreach( ContactPoint2D point in collision.contacts ){
 				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab("Prefab/effect_wall",point.point,1.5f );
 			}
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(1);	// BALL-WALL SE
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_WALL);	// BALL-WALL SE
 		}
 	}
 	

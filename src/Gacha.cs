@@ -175,7 +175,7 @@ public class Gacha : MonoBehaviour {
     gold -= GACHA_COIN;
     DataBaseManager.Instance.setDB("Gold", gold);
 
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_OK);
 		// Animates the counter from the old balance down, e.g. 1000 → 700 for one 300-coin draw.
 		GoldUpdate(gold, gold + GACHA_COIN, true);
 
@@ -231,7 +231,7 @@ public class Gacha : MonoBehaviour {
     // The 0.5 s IsButton guard keeps this from firing during a draw that was started less than
     // that long ago.
     CommonManager.Instance.ScaleDown(image_gacha, 0.4f);
-		SoundManager.Instance.PlaySE(6);
+		SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_BACK);
 		CloseEvent();
 	}
 	
@@ -248,7 +248,7 @@ public class Gacha : MonoBehaviour {
       StartCoroutine(OnGachaCoroutine());
     }
     else {
-      SoundManager.Instance.PlaySE(22, 0.2f);
+      SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_WINDOW, 0.2f);
       image_gacha.SetActive(true);
       CommonManager.Instance.ScaleFromTo(image_gacha, 0f, 1f, 0.2f, 0.3f);
     }
@@ -266,7 +266,7 @@ public class Gacha : MonoBehaviour {
     CommonManager.Instance.MoveToY(image_gacha, 1920f, 0.3f, 0f);
 		yield return new WaitForSeconds(0.2f);
 
-		SoundManager.Instance.PlaySE(25);
+		SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GACHA_PRE);
 		// Both effect instances are destroyed after 2 s so repeated draws do not accumulate them.
 		Destroy(Object.Instantiate(effect_gacha_pre), 2f);
 		Destroy(Object.Instantiate(effect_gacha), 2f);
@@ -305,7 +305,7 @@ public class Gacha : MonoBehaviour {
     //キャラ名をセット
 		text_name.text = CommonManager.Instance.GetName(no);
 		
-    SoundManager.Instance.PlaySE(14);
+    SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GET);
 		CommonManager.Instance.GetPrefab("Prefab/effect_song", Vector2.zero, 3.5f);
     
     // キャラレべルごとに処理
@@ -322,7 +322,7 @@ public class Gacha : MonoBehaviour {
       else button_chara_ok.SetActive(false);
 
 			CommonManager.Instance.ScaleLoop(text_new.gameObject, 1.1f);
-			SoundManager.Instance.PlaySE(15);
+			SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GET_NEW);
     }
     else if(is_chara == 1) {
       // 進化
@@ -343,7 +343,7 @@ public class Gacha : MonoBehaviour {
       image_chara3.GetComponent<Image>().sprite = image_chara.GetComponent<Image>().sprite;
       CommonManager.Instance.MoveFromToX(image_chara3, 1200f, 0f, 0.5f, 0.2f);
       CommonManager.Instance.SetActive(image_chara3, false, 0.7f);
-      SoundManager.Instance.PlaySE(20, 0.2f);
+      SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_FON, 0.2f);
 
       text_new.gameObject.SetActive(true);
 			text_new.color = new Color(0.5f, 0.5f, 1f);
@@ -356,7 +356,7 @@ public class Gacha : MonoBehaviour {
       else button_chara_ok.SetActive(false);
 
 			CommonManager.Instance.ScaleLoop(text_new.gameObject, 1.1f);
-			SoundManager.Instance.PlaySE(21, 0.7f);
+			SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GET_LEVELUP, 0.7f);
 
       StartCoroutine(EffectRare());
     }
@@ -392,7 +392,7 @@ public class Gacha : MonoBehaviour {
 			yield return StartCoroutine(WaitTap());
 			
 			button_chara_ok.SetActive(true);
-			SoundManager.Instance.PlaySE(8);
+			SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_OK);
 			CommonManager.Instance.ScaleButton(button_chara_ok);
 			CommonManager.Instance.ScaleDown(image_back, 0.2f, 0f);
 			DataBaseManager.Instance.setDB("GACHA", 1);
@@ -419,7 +419,7 @@ public class Gacha : MonoBehaviour {
 			yield return StartCoroutine(WaitTap());
 			
 			button_chara_ok.SetActive(true);
-			SoundManager.Instance.PlaySE(8);
+			SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_OK);
 			CommonManager.Instance.ScaleButton(button_chara_ok);
 			CommonManager.Instance.ScaleDown(image_back, 0.2f, 0f);
 			DataBaseManager.Instance.setDB("GACHA", 2);
@@ -459,7 +459,7 @@ public class Gacha : MonoBehaviour {
   // ガチャ完成ウィンドウで再度引くときの処理
 	public void OnOK() {
 		CommonManager.Instance.ScaleDown(image_gacha_window, 0.3f, 0f);
-		SoundManager.Instance.PlaySE(6);
+		SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_BACK);
 		OkUpdate();
 
 		// In skip mode there is no confirm panel to return to, so finishing closes the whole
@@ -480,8 +480,8 @@ public class Gacha : MonoBehaviour {
     if(CommonManager.Instance.IsButton(0.2f)) return;
 		
 		CommonManager.Instance.ScaleDown(image_gacha_window, 0.3f, 0f);
-		SoundManager.Instance.PlaySE(13, 0.1f);
-		SoundManager.Instance.PlaySE(13, 0.2f);
+		SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GOLD, 0.1f);
+		SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GOLD, 0.2f);
 		CommonManager.Instance.GetPrefab("Prefab/effect_gold", Vector2.zero, 3f);
     
 		StartCoroutine(TextSalesCoroutine());

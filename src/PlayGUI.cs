@@ -18,9 +18,8 @@ public class PlayGUI : MonoBehaviour {
 	private const int LOCK_COIN = 10;	// ロック解除のコイン加算数
 
 	/// <summary>
-	/// This is used both as a sound-effect id in OnRetry/OnNext and as the half-cycle offset of the
-	/// interstitial schedule. With 24: AdMob shows at play_count 24, 48, ... and i-mobile at 12,
-	/// 36, ...
+	/// The half-cycle offset of the interstitial schedule. With 24: AdMob shows at play_count 24,
+	/// 48, ... and i-mobile at 12, 36, ...
 	/// </summary>
 	private const int AD_TIMING = 12;	// 広告表示のタイミング
 
@@ -232,7 +231,7 @@ public class PlayGUI : MonoBehaviour {
 		level = SingletonMonoBehaviour<DataBaseManager>.Instance.getDB( "Stage", "Etc" );
 		is_lock = SingletonMonoBehaviour<DataBaseManager>.Instance.getDB( "LOCK", "Etc" );
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM( 0 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM( SoundManager.TYPE_BGM_PLAY );
 		SetStage();
 	}
 
@@ -271,7 +270,7 @@ public class PlayGUI : MonoBehaviour {
 		text_stage.text = level.ToString();
 		StartCoroutine( CutInStage() );
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 5 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_STAGE );
 
 		gold = SingletonMonoBehaviour<DataBaseManager>.Instance.getDB( "Gold", "Etc" );
 		text_gold.text = gold.ToString() + "G";
@@ -1071,25 +1070,25 @@ public class PlayGUI : MonoBehaviour {
 		GameObject ins = SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_player_prefab, -2.4f, 0f, 0.2f, 8.86f, 0f );
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_thunder", ins.transform.localPosition, 2f );
 		if( effect ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 23 );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_THUNDER );
 			yield return new WaitForSeconds( 0.4f );
 		}
 		ins = SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_player_prefab, 0f, 4.33f, 4.6f, 0.2f, 0f );
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_thunder", ins.transform.localPosition, 2f );
 		if( effect ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 23 );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_THUNDER );
 			yield return new WaitForSeconds( 0.4f );
 		}
 		ins = SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_player_prefab, 2.4f, 0f, 0.2f, 8.86f, 0f );
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_thunder", ins.transform.localPosition, 2f );
 		if( effect ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 23 );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_THUNDER );
 			yield return new WaitForSeconds( 0.4f );
 		}
 		ins = SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_player_prefab, 0f, -4.33f, 4.6f, 0.2f, 0f );
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_thunder", ins.transform.localPosition, 2f );
 		// The last wall always plays the sound, so the non-animated path still gives one cue.
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 23 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_THUNDER );
 	}
 
 	/// <summary>
@@ -1111,7 +1110,7 @@ public class PlayGUI : MonoBehaviour {
 			// break keeps it from repeating per target.
 			if( enemy_list[a].GetComponent<Enemy>().getScore() >= 5 ){
 				Debug.Log("i=" + a);
-				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 19 );
+				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_RARE );
 				break;
 			}
 		}
@@ -1129,9 +1128,7 @@ public class PlayGUI : MonoBehaviour {
 			return;
 		}
 
-		// AD_TIMING is passed here as a sound id. Changing the ad interval constant also changes
-		// this sound.
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( AD_TIMING );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_RETRY );
 		
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown( button_title, 0.2f , 0 );
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown( button_review, 0.2f , 0 );
@@ -1166,7 +1163,7 @@ public class PlayGUI : MonoBehaviour {
 			return;
 		}
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( AD_TIMING );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_RETRY );
 		
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown( button_title, 0.2f , 0 );
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown( button_review, 0.2f , 0 );
@@ -1194,7 +1191,7 @@ public class PlayGUI : MonoBehaviour {
 			return;
 		}
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BACK );
 		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel( "play", 0.1f );
 	}
 
@@ -1205,7 +1202,7 @@ public class PlayGUI : MonoBehaviour {
 			return;
 		}
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BACK );
 		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel( "stage", 0.2f );
 	}
 
@@ -1233,7 +1230,7 @@ public class PlayGUI : MonoBehaviour {
 
 		iTween.Stop( image_lock );
 		SingletonMonoBehaviour<CommonManager>.Instance.MoveToY( image_lock, 0f, 0.3f ) ;
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 20 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_FON );
 		button_lock.SetActive( false );
 	}
 
@@ -1256,7 +1253,7 @@ public class PlayGUI : MonoBehaviour {
 
 	public void OnLockCancel()
 	{
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BACK );
 		SingletonMonoBehaviour<CommonManager>.Instance.MoveToY( image_lock, 1920, 0.5f ) ;
 		// The dialog opens over the miss or clear screen without changing the state, so Cancel
 		// leaves that screen as it was; Retry or Next start play again.
@@ -1282,7 +1279,7 @@ public class PlayGUI : MonoBehaviour {
 		SingletonMonoBehaviour<TextManager>.Instance.setText( pos, "+" + plus + "G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
 
 		for( int a = 0; a < LOCK_COIN; a++ ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 13, 0.1f*a );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 		}
 		// db = true re-reads the stored gold before adding, so earlier in-memory changes that were
 		// not yet saved are replaced by the stored value.
@@ -1291,7 +1288,7 @@ public class PlayGUI : MonoBehaviour {
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo( image_stage_bonus, 1.1f, 0.1f, 0f, false );
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo( image_stage_bonus, 0f, 0.3f, 0.1f, false );
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 14 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GET );
 	}
 
 	public void OnTitle()
@@ -1300,7 +1297,7 @@ public class PlayGUI : MonoBehaviour {
 			return;
 		}
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BACK );
 		SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel( "title", 0.2f );
 	}
 
@@ -1323,7 +1320,7 @@ public class PlayGUI : MonoBehaviour {
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_gold", Vector2.zero, 3f );
 		SingletonMonoBehaviour<TextManager>.Instance.setText( Vector2.zero, "+800G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
 		for( int a = 0; a < LOCK_COIN; a++ ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 13, 0.1f*a );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 		}
 
 		SingletonMonoBehaviour<CommonManager>.Instance.Review();
@@ -1331,7 +1328,7 @@ public class PlayGUI : MonoBehaviour {
 
 	public void OnReviewNG()
 	{
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BACK );
 		SingletonMonoBehaviour<CommonManager>.Instance.InputOk();
 		// Setting "Review" to 1 stops Clear from offering the review panel again.
 		SingletonMonoBehaviour<DataBaseManager>.Instance.setDB( "Review", 1, "Etc" );
@@ -1339,7 +1336,7 @@ public class PlayGUI : MonoBehaviour {
 
 	public void OnReviewLater()
 	{
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 6 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BACK );
 		SingletonMonoBehaviour<CommonManager>.Instance.InputOk();
 	}
 
@@ -1379,7 +1376,7 @@ public class PlayGUI : MonoBehaviour {
 		// Hiding the button makes the share bonus claimable once per result screen.
 		button_twitter_plus.SetActive( false );
 		for( int a = 0; a < 6; a++ ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 13, 0.1f*a );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 		}
 		AddGold( add_coin, 0f, true );
 
@@ -1425,7 +1422,7 @@ public class PlayGUI : MonoBehaviour {
 			}
 			SingletonMonoBehaviour<TextManager>.Instance.setText( text_movie.transform.position, "+" + add_coin.ToString() + "G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
 			for( int a = 0; a < LOCK_COIN; a++ ){
-				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 13, 0.1f*a );
+				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 			}
 			AddGold( add_coin, 0f, true );
 			break;
@@ -1449,7 +1446,7 @@ public class PlayGUI : MonoBehaviour {
 			return;
 		}
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 16 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_BUTTON );
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton( button_gacha );
 		SingletonMonoBehaviour<CommonManager>.Instance.Gacha( 0 );
 	}
@@ -1688,7 +1685,7 @@ public class PlayGUI : MonoBehaviour {
 				iTween.Stop( image_stage_bonus );
 				SingletonMonoBehaviour<CommonManager>.Instance.SetY( image_stage_bonus, 0 );
 				SingletonMonoBehaviour<CommonManager>.Instance.ScaleFromTo( image_stage_bonus, 3f, 1f, 0.3f, 0f, false );
-				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 20 );
+				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_FON );
 			}
 		}else{
 			image_result_bonus.GetComponent<Image>().sprite = Resources.Load<Sprite>( "Image/item_shop_coin3" );
@@ -1707,7 +1704,7 @@ public class PlayGUI : MonoBehaviour {
 
 		player_object.SetActive( false );
 
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 7 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_CLEAR );
 
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo( button_title, 1, 0.4f , 0.2f );
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo( button_review, 1, 0.4f , 0.3f );
@@ -1811,7 +1808,7 @@ public class PlayGUI : MonoBehaviour {
 		// With delay 0 and db false, the in-memory gold is increased and saved at once.
 		AddGold( plus, 0f );
 		for( int a = 0; a < sound_count; a++ ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 13, 0.1f*a );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 		}
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_gold", image_result_bonus.transform.position, 3f );
 		SingletonMonoBehaviour<TextManager>.Instance.setText( image_result_bonus.transform.position, "+" + plus + "G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
@@ -1825,7 +1822,7 @@ public class PlayGUI : MonoBehaviour {
 		star.transform.localPosition = new Vector2( -300f,650f );
 		yield return new WaitForSeconds( 0.2f );
 		SingletonMonoBehaviour<CommonManager>.Instance.Shake( Camera.main.gameObject, 0.1f, 0.1f );
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 17 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_STAR );
 		yield return new WaitForSeconds( 0.1f );
 
 		star = SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_star", Vector2.zero, 0f );
@@ -1833,7 +1830,7 @@ public class PlayGUI : MonoBehaviour {
 		star.transform.localPosition = new Vector2( 0f,700f );
 		yield return new WaitForSeconds( 0.2f );
 		SingletonMonoBehaviour<CommonManager>.Instance.Shake( Camera.main.gameObject, 0.1f, 0.1f );
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 17 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_STAR );
 		yield return new WaitForSeconds( 0.1f );
 
 		star = SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_star", Vector2.zero, 0f );
@@ -1841,7 +1838,7 @@ public class PlayGUI : MonoBehaviour {
 		star.transform.localPosition = new Vector2( 300f,650f );
 		yield return new WaitForSeconds( 0.2f );
 		SingletonMonoBehaviour<CommonManager>.Instance.Shake( Camera.main.gameObject, 0.1f, 0.1f );
-		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 17 );
+		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_STAR );
 		yield return new WaitForSeconds( 0.1f );
 	}
 	
@@ -1859,7 +1856,7 @@ public class PlayGUI : MonoBehaviour {
 	{
 		yield return new WaitForSeconds( time );
 		if( score > 0 ){
-			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 13 );
+			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD );
 		}
 		if( db == true ){
 			// With db the stored value is the base. Any unsaved in-memory gain is lost, for
@@ -1889,7 +1886,7 @@ public class PlayGUI : MonoBehaviour {
 		for( int a = list_count-1; a >= 0 ; a-- ){
 			// && binds tighter than ||, so with `all` the null check is skipped.
 			if( all || enemy_list[a] != null && SingletonMonoBehaviour<CommonManager>.Instance.IsOut( enemy_list[a] ) ){
-				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( 4 );
+				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_OUT );
 				if( all ){
 					SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_thunder", enemy_list[a].transform.position, 1.5f );
 				}

@@ -84,21 +84,21 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
 		//
 		// resourceの音源を登録
 		// BGM
-		BGM[0] = Resources.Load ("Sound/bgm_play") as AudioClip;
-		BGM[1] = Resources.Load ("Sound/bgm_title") as AudioClip;
-		BGM[2] = Resources.Load ("Sound/bgm_stage") as AudioClip;
+		BGM[TYPE_BGM_PLAY] = Resources.Load ("Sound/bgm_play") as AudioClip;
+		BGM[TYPE_BGM_TITLE] = Resources.Load ("Sound/bgm_title") as AudioClip;
+		BGM[TYPE_BGM_STAGE] = Resources.Load ("Sound/bgm_stage") as AudioClip;
 
 		// SE
-		SE[0] = Resources.Load ("Sound/se_enemy") as AudioClip;
-		SE[1] = Resources.Load ("Sound/se_wall") as AudioClip;
-		SE[2] = Resources.Load ("Sound/se_start") as AudioClip;
-		SE[3] = Resources.Load ("Sound/se_shot") as AudioClip;
-		SE[4] = Resources.Load ("Sound/se_out") as AudioClip;
-		SE[5] = Resources.Load ("Sound/se_stage") as AudioClip;
-		SE[6] = Resources.Load ("Sound/se_back") as AudioClip;
-		SE[7] = Resources.Load ("Sound/se_clear") as AudioClip;
-		SE[8] = Resources.Load ("Sound/se_ok") as AudioClip;
-		SE[9] = Resources.Load ("Sound/se_miss") as AudioClip;
+		SE[TYPE_SE_ENEMY] = Resources.Load ("Sound/se_enemy") as AudioClip;
+		SE[TYPE_SE_WALL] = Resources.Load ("Sound/se_wall") as AudioClip;
+		SE[TYPE_SE_START] = Resources.Load ("Sound/se_start") as AudioClip;
+		SE[TYPE_SE_SHOT] = Resources.Load ("Sound/se_shot") as AudioClip;
+		SE[TYPE_SE_OUT] = Resources.Load ("Sound/se_out") as AudioClip;
+		SE[TYPE_SE_STAGE] = Resources.Load ("Sound/se_stage") as AudioClip;
+		SE[TYPE_SE_BACK] = Resources.Load ("Sound/se_back") as AudioClip;
+		SE[TYPE_SE_CLEAR] = Resources.Load ("Sound/se_clear") as AudioClip;
+		SE[TYPE_SE_OK] = Resources.Load ("Sound/se_ok") as AudioClip;
+		SE[TYPE_SE_MISS] = Resources.Load ("Sound/se_miss") as AudioClip;
 		SE[TYPE_SE_SCALE] = Resources.Load ("Sound/se_scale") as AudioClip;
 		SE[TYPE_SE_SLIDE] = Resources.Load ("Sound/se_slide") as AudioClip;
 

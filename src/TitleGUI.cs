@@ -113,7 +113,7 @@ public class TitleGUI : MonoBehaviour {
             button_gacha_bonus.SetActive(false);
         }
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(1);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlayBGM(SoundManager.TYPE_BGM_TITLE);
 
         is_option = false;
         TitleMove();
@@ -164,7 +164,7 @@ public class TitleGUI : MonoBehaviour {
             return;
         }
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(2);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_START);
 
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo (button_stage, 1.1f, 0.4f,0);
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown (button_chara, 0.4f, 0);
@@ -187,7 +187,7 @@ public class TitleGUI : MonoBehaviour {
         if (SingletonMonoBehaviour<CommonManager>.Instance.IsGacha()){
             return;
         }
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(2);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_START);
 
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown (button_stage, 0.4f, 0);
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown (button_chara, 0.4f, 0);
@@ -208,7 +208,7 @@ public class TitleGUI : MonoBehaviour {
         if (SingletonMonoBehaviour<CommonManager>.Instance.IsGacha()){
             return;
         }
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(2);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_START);
 
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown (button_stage, 0.4f, 0);
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo (button_chara, 1.1f, 0.4f, 0);
@@ -303,7 +303,7 @@ public class TitleGUI : MonoBehaviour {
             return;
         }
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(16);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BUTTON);
         // skip == 1 is the free daily draw. It shrinks the bonus button away and stores today's
         // date, so Init hides the button until the date changes.
         if (skip == 1)
@@ -341,7 +341,7 @@ public class TitleGUI : MonoBehaviour {
             return;
         }
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(16);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BUTTON);
 
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton(button_option);
         // Slides the whole title group 1200 to the right to reveal the options panel. OnTitle
@@ -358,7 +358,7 @@ public class TitleGUI : MonoBehaviour {
             return;
         }
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(6);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BACK);
 
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton(button_title);
         SingletonMonoBehaviour<CommonManager>.Instance.MoveToX(group_title, 0, 0.5f, 0);
@@ -371,7 +371,7 @@ public class TitleGUI : MonoBehaviour {
         // val 0 switches sound on and stores 1. The confirmation sound plays only on this path,
         // because the other path stores 0 (off).
         if (val == 0){
-            SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(16);
+            SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BUTTON);
             SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton(button_se_on);
             button_se_on.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
             button_se_off.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0.5f);
@@ -391,14 +391,14 @@ public class TitleGUI : MonoBehaviour {
         // Stores 1 for music on and 0 for off, the same encoding Init reads for the half-alpha
         // state.
         if (val == 0){
-            SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(16);
+            SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BUTTON);
             SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton(button_bgm_on);
             button_bgm_on.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
             button_bgm_off.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0.5f);
             SingletonMonoBehaviour<DataBaseManager>.Instance.setDB("BGM", 1, "Etc");
         }
         else{
-            SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(6);
+            SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_BACK);
             SingletonMonoBehaviour<CommonManager>.Instance.ScaleButton(button_bgm_off);
             button_bgm_off.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 1);
             button_bgm_on.GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0.5f);
@@ -432,7 +432,7 @@ public class TitleGUI : MonoBehaviour {
             return;
         }
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(2);
+        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_START);
 
         iTween.Stop(button_start);
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown (button_start, 0.4f, 0);
@@ -496,7 +496,7 @@ public class TitleGUI : MonoBehaviour {
                     SingletonMonoBehaviour<CommonManager>.Instance.Jump(col.gameObject, 0);
                     // Spawns the selection effect at the tapped character's position.
                     SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab("Prefab/effect_select", col.transform.position, 2);
-                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(7);
+                    SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_CLEAR);
                 }
 			}
 		}
