@@ -312,164 +312,164 @@ public class PlayGUI : MonoBehaviour {
 		switch( level ){
 			case 1:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 2f );
 				break;
 			case 2:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 2f );
 				break;
 			case 3:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 2f );
 				break;
 			case 4:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -0.5f, 2f );
 				break;
 			case 5:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.2f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 1.4f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 1.4f );
 				break;
 			case 6:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.2f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 1.4f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 1.4f );
 				break;
 			case 7:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.9f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.9f, 3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.9f, 3.8f );
 				break;
 			case 8:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				break;
 			case 9:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 2f );
 				break;
 			case 10:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1.45f, 1f, 2.15f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1.45f, 1f, 2.15f, 0.2f, 0f );
 				break;
 			case 11:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.8f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.8f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.8f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1.8f, 0f, 0.2f, 2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1.8f, 0f, 0.2f, 2f, 0f );
 				break;
 			case 12:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 1.8f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.8f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.8f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1f, 1f, 2.5f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1f, -1f, 2.5f, 0.2f, 0f );
 				break;
 			case 13:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.2f, -3.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.2f, 3.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.2f, 3.2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1.6f, 0f, 2f, 0.2f, 45f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1.6f, 0f, 2f, 0.2f, 45f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1.6f, 3f, 2f, 0.2f, -45f );
 				break;
 			case 14:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.5f, -3.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.5f, 3.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.5f, 3.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1f, 0f, 4f, 0.2f, 45f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1f, 0f, 4f, 0.2f, 45f );
 				break;
 			case 15:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 2f );
 				break;
 			case 16:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f, 3f );
 				break;
 			case 17:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 1f );
 				break;
 			case 18:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f, -3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f, -3f );
 				break;
 			case 19:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 3f );
 				break;
 			case 20:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 2f, 2f, 2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 2f, 2f, 2f, 2f );
 				break;
 			case 21:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 3f, 2f, 3f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 2f, 1f, -2f, 1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 3f, 2f, 3f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 2f, 1f, -2f, 1f, 2f );
 				break;
 			case 22:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 3f, 2f, 3f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 2f, 1f, -2f, 1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 3f, 2f, 3f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 2f, 1f, -2f, 1f, 2f );
 				break;
 			case 23:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 0.5f, 0f, 0.5f, 2f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -0.5f, 0f, -0.5f, 2f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 0.5f, 0f, 0.5f, 2f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -0.5f, 0f, -0.5f, 2f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 3f );
 				break;
 			case 24:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 0f );
 				break;
 			case 25:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 0f );
 				break;
 			case 26:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 1f );
 				break;
 			case 27:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0.7f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -0.7f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0.7f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -0.7f, 1f );
 				break;
 			case 28:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 1, -2f, 2f, 2f, 2f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_SMALL, -2f, 2f, 2f, 2f, 1f );
 				break;
 			case 29:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1f, -2f, -1f, 2f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 1f, -2f, 1f, 2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1f, -2f, -1f, 2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 1f, -2f, 1f, 2f, 2f );
 				break;
 			case 30:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2.9f, 1f, 2.15f, 0.2f, 0f,1f,2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, 0f, 1f, 2.15f, 0.2f, 2.9f,1f,2f );
 				break;
 			case 31:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2f,  2f,1f,0.2f,  2f,  2f,2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2f,  1f,1f,0.2f,  2f,  1f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2f,  0f,1f,0.2f,  2f,  0f, 4f );
@@ -477,26 +477,26 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 32:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -0.8f,  0f, 4f,0.2f,2.5f,false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  0.8f,  0f, 4f,0.2f,2.5f,true  );
 				break;
 			case 33:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 3f, 2f, 3f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 3f, 2f, 3f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2f, 4.1f, 2.2f, 0.2f,  2f, 4.1f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1f,   3f, 0.2f,   2f, 3f,   3f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -3f,  3f, 0.2f,   2f, 1f,   3f, 2.5f );
 				break;
 			case 34:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.5f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.5f, -3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.5f, -3.8f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 4.33f, 4f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, 0f, -0.5f, 0.2f, 6.8f, 0f, -2f,2f );
 				break;
 			case 35:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, 0f, 0.2f, 7.4f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, -4.33f, 3.5f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  2.4f, 0f, 0.2f, 7.4f, 0f );
@@ -504,93 +504,93 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 36:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, -1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f,  1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f,  3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, -1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f,  1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f,  3f );
 				break;
 			case 37:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f,  1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f,  2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f,  1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f,  1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f,  2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f,  1f );
 				break;
 			case 38:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -0.4f, 3f, -1.8f, 3f, 1.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,  0.4f, 3f,  1.8f, 3f, 1.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1.8f, 1f, -0.4f, 1f, 1.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,  1.8f, 1f,  0.4f, 1f, 1.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -0.4f, 3f, -1.8f, 3f, 1.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,  0.4f, 3f,  1.8f, 3f, 1.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1.8f, 1f, -0.4f, 1f, 1.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,  1.8f, 1f,  0.4f, 1f, 1.2f );
 				break;
 			case 39:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f);
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, -2f, 0f, 2f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 0f, 2f, 2f, -2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, -2f, 0f, 2f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 0f, 2f, 2f, -2f, 2f );
 				break;
 			case 40:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, 1f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, -1f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, 1f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, -1f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 0f, 3f, 0.2f, 0f );
 				break;
 			case 41:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, -1.5f, 0f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 1.5f, 0f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, -1.5f, 0f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 1.5f, 0f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 0f, 0.2f, 3f, 0f );
 				break;
 			case 42:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 1.5f, 2f, 1.5f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,  2f, -1.5f, -2f, -1.5f, 2.5f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, 3f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, -3f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 1.5f, 2f, 1.5f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,  2f, -1.5f, -2f, -1.5f, 2.5f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, 3f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, -3f ) );
 				break;
 			case 43:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, -3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -2f, -3f, -2f, 2f, 2.5f  ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,  2f, 2f, 2f, -3f, 2.5f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, -3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -2f, -3f, -2f, 2f, 2.5f  ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,  2f, 2f, 2f, -3f, 2.5f ) );
 				break;
 			case 44:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 1, -2.5f, 2f,  1f, 2f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 1, -1f,  2f,  2.5f,2f, 2.5f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, 4f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, -4f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_SMALL, -2.5f, 2f,  1f, 2f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_SMALL, -1f,  2f,  2.5f,2f, 2.5f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, 4f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, -4f ) );
 				break;
 			case 45:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -0.5f, 0f, 0.5f, 0f, 1f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 2f, 4f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -0.5f, 0f, 0.5f, 0f, 1f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 2f, 4f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1.4f, 3.85f, 0.2f, 1.15f, 0f ) ;
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 2f,   3.38f, 1f,    0.2f, 0f   ) ;
 				break;
 			case 46:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 4f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 4f);
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 4f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 4f);
 				break;
 			case 47:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.5f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 1.5f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, -1.5f, -3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, -1.5f, 3f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 1.5f, -3f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 1.5f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, -1.5f, -3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, -1.5f, 3f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 1.5f, -3f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 0f, 0.2f, 8f, 0f );
 				break;
 			case 48:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1.5f, 3f,2f,0.2f, 1.5f,3f,2.5f );
 				break;
 			case 49:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 4.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 4.2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -1f, 2f, 4f,0.2f,1f, true );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, 1f, 2f, 4f,0.2f,1f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -1f, -1f, 4f,0.2f,1f, true );
@@ -598,28 +598,28 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 50:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -2f, 0f, 2f,0.2f,3f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  0f, 0f, 2f,0.2f,3f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  2f, 0f, 2f,0.2f,3f, false );
 				break;
 			case 51:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f, 2.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 2.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f, 1.3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 1.3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f, -1.3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, -1.3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f, -2.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, -2.6f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, 3.9f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 0f, -3.9f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f, 2.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 2.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f, 1.3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 1.3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f, -1.3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, -1.3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f, -2.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, -2.6f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, 3.9f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 0f, -3.9f ) );
 				break;
 			case 52:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2.44f, 3.83f, 0.2f, 0.8f,   2.44f, 3.83f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, -2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, -2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, -0.4f, 0.2f, 7.66f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, -4.33f, 5f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  2.4f, -0.4f, 0.2f, 7.66f, 0f );
@@ -627,85 +627,85 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 53:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 1.5f, -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, -1.5f, -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 0f, 3.5f, 0f, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 1.5f, -1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, -1.5f, -1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 0f, 3.5f, 0f, 0f, 3f );
 				break;
 			case 54:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -2f, -2f, -2f, 2f, 2.5f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,  2f,  2f,  2f,-2f, 2.5f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -2f, -2f, -2f, 2f, 2.5f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,  2f,  2f,  2f,-2f, 2.5f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 0f, 0.2f, 1.5f, -45f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -0.5f, 3f, 0.2f, 1f,  0f  );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  0.5f, 3f, 0.2f, 1f,  0f  );
 				break;
 			case 55:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,    3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f,      3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f,    1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f,   -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f,     -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,   -3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,    3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f,      3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f,    1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f,   -1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f,     -3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,   -3.8f );
 				break;
 			case 56:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -1.3f, 0f, 0.4f, 0f, 1.5f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,  -0.4f, 0f, 1.3f, 0f, 1.5f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -1.3f, 0f, 0.4f, 0f, 1.5f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,  -0.4f, 0f, 1.3f, 0f, 1.5f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -0.5f, 3f, 0.2f, 1.2f,  0f  );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  0.5f, 3f, 0.2f, 1.2f,  0f  );
 				break;
 			case 57:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.5f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.5f, 4f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.5f, 4f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1.3f, -1.7f, 2.4f, 0.2f, -1.3f, 3f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab,  1.3f, -3f,   2.4f, 0.2f,  1.3f, 1.7f, 2f );
 				break;
 			case 58:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.5f, -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.5f, 3.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.5f, -1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.5f, 3.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -1.5f, 1f, 3f, 0.2f, 2f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  1.5f, 1f, 3f, 0.2f, 2f, false );
 				break;
 			case 59:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f,  3.5f, -0.5f,  0.5f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, -3.5f, -0.5f, -0.5f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,   2f, -3.5f,  0.5f, -0.5f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,   2f,  3.5f,  0.5f,  0.5f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f,  3.5f, -0.5f,  0.5f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, -3.5f, -0.5f, -0.5f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,   2f, -3.5f,  0.5f, -0.5f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,   2f,  3.5f,  0.5f,  0.5f, 1.5f );
 				break;
 			case 60:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -0.5f, 3.5f, -0.5f, -0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1.5f, 3.5f, -1.5f, -0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,  0.5f, -0.5f, 0.5f,  3.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2,  1.5f, -0.5f, 1.5f,  3.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -0.5f, 3.5f, -0.5f, -0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1.5f, 3.5f, -1.5f, -0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,  0.5f, -0.5f, 0.5f,  3.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL,  1.5f, -0.5f, 1.5f,  3.5f, 2f );
 				break;
 			case 61:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -0f, -3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab,  1.5f, 4.33f, 2f,   0.2f,  -1.5f, 4.33f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1.5f, 1f, 1.5f, 1f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1.5f, 1f, 1.5f, 1f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1.5f, 0f, 2f, 0.2f,   1.5f, 0f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2.4f, 3f, 0.2f, 2f,  -2.4f, -3f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, 2.4f, -3f, 0.2f, 2f,   2.4f, 3f, 2.5f );
 				break;
 			case 62:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 3f, 2f,   3f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 3f, 2f,   3f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2f, 3.9f, 1f, 0.2f,  2f, 3.9f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2f, 2.1f, 1f, 0.2f,  2f, 2.1f, 2.5f );
 				break;
 			case 63:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 1.9f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.9f, 3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.9f, 3.8f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab,0f, 4.33f, 2.95f, 0.2f,   0f, -4.33f, 1f );
 				break;
 			case 64:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3.8f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1f,  1.5f, 0.2f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  1f,  1.5f, 0.2f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2f,  0.5f, 0.2f, 0.2f, 0f );
@@ -720,37 +720,37 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 65:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,  3.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f,  2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f,  1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f,  0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f,  -1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f,-1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,  3.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f,  2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f,  1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f,  0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f,  -1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f,-1f );
 				break;
 			case 66:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 1.2f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.2f, -3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,2f, 2f, -2f, 2f, 2f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,2f, -0.5f, -2f, -0.5f, 2f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.2f, -3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,2f, 2f, -2f, 2f, 2f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,2f, -0.5f, -2f, -0.5f, 2f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 4f, 4f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 0f, 4f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, -2.5f, 0.2f, 3.2f, 0f );
 				break;
 			case 67:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0.5f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f,  2.5f,0.2f,3.46f,0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  2.4f,  2.5f,0.2f,3.46f,0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f,  4.33f,5f,0.2f,0f );
 				break;
 			case 68:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1.5f, 3.8f, 1.5f, 3.8f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1.5f, 3.8f, 1.5f, 3.8f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1f,  1f, 0.2f, 0.2f,   0f,  1f, 1f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab,  0f,  1f, 0.2f, 0.2f,   1f,  1f, 1f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab,  1f,  1f, 0.2f, 0.2f,   1f,  0f, 1f );
@@ -762,82 +762,82 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 69:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.8f, 2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.8f, 2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 1.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 1.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,  1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.8f, 2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.8f, 2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 1.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 1.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,  1f );
 				break;
 			case 70:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 4.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 4.2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, 0f, 0.2f, 0.2f, 7.2f, 1f, false );
 				break;
 			case 71:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 3, -1.8f, 2f, -1f, 2f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 3, 1.8f, 2f, 1f, 2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_LARGE, -1.8f, 2f, -1f, 2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_LARGE, 1.8f, 2f, 1f, 2f, 3f );
 				break;
 			case 72:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 2f, 3f, 2f, -3f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, -3f, -2f, 3f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 2f, 3f, 2f, -3f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, -3f, -2f, 3f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, -4.33f, 3.5f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -0f, 4.33f, 3.5f, 0.2f, 0f );
 				break;
 			case 73:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 1.5f, 2f, 1.5f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 1.5f, 2f, 1.5f, 2.5f );
 				break;
 			case 74:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, -1f, 3f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, 1f, -3f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, -1f, 3f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, 1f, -3f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 3f, 0.2f, 2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, -3f, 0.2f, 2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1.5f, 0f,3f,0.2f, 1.5f, 0f,2f );
 				break;
 			case 75:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 3f );
 				break;
 			case 76:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, 0f, 0.2f, 8.86f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 2.4f, 0f, 0.2f,   8.86f, 0f );
 				break;
 			case 77:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, -1.9f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2,   0f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1,   1.9f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, -1.9f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL,   0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL,   1.9f, 2f );
 				break;
 			case 78:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,   2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -1.5f,2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 1.5f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,   2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -1.5f,2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 1.5f, 2.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2.4f, -3.5f,0.2f,2f, -2.4f, 2.5f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, 2.4f, -3.5f,0.2f,2f,2.4f, 2.5f, 2f );
 				break;
 			case 79:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f,  2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f,  2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, 2f,  0.2f,2.5f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, -2f, 0.2f,2.5f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1f,  -4.33f,1f,0.2f, 0f );
@@ -849,19 +849,19 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 80:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 1f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -1f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -1f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 1f );
 				break;
 			case 81:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4, -2f,  0f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 4,  2f,  0f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP, -2f,  0f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.WARP,  2f,  0f ) );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -1f,  1.5f, 0.2f, 1f, 1.5f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, 1f,  -1.5f, 0.2f, 1f, 1.5f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, 0f,   0f, 0.2f, 1f, 1.5f, false );
@@ -870,53 +870,53 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 82:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1.8f, 2.5f, -1.8f, -2.5f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 1.8f, -2.5f, 1.8f, 2.5f, 2.5f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, 1.8f,2.5f, -1.8f, 2.5f ,2.5f) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,-1.8f,-2.5f, 1.8f, -2.5f,2.5f) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1.8f, 2.5f, -1.8f, -2.5f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 1.8f, -2.5f, 1.8f, 2.5f, 2.5f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, 1.8f,2.5f, -1.8f, 2.5f ,2.5f) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,-1.8f,-2.5f, 1.8f, -2.5f,2.5f) );
 				break;
 			case 83:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -0f, -3.8f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2.5f, -0.1f, 0.2f, 6.5f,   2.5f, -0.25f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f,  3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f,  3.8f );
 				break;
 			case 84:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -2f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 2f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -2f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 2f, 0f );
 				break;
 			case 85:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -1f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1,  1f, 1.5f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -2f, -3f, -2f, 3f,3f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,  2f, -3f,  2f, 3f,3f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -1f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL,  1f, 1.5f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -2f, -3f, -2f, 3f,3f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,  2f, -3f,  2f, 3f,3f ) );
 				break;
 			case 86:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.8f, 2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,    2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.8f,  2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 1.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f,  1.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,    1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 2.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f,  2.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,    3.4f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.8f, 2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,    2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.8f,  2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 1.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f,  1.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,    1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 2.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f,  2.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,    3.4f );
 				break;
 			case 87:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.8f,0.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2,  0f  ,0.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2,  1.8f,0.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.8f,0.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL,  0f  ,0.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL,  1.8f,0.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  0f, 2.5f, 3f,0.2f,2f, false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  0f,-1.5f, 3f,0.2f,2f, false );
 				break;
 			case 88:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3.8f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -1f,2f, 0.2f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 1f, 2f, 0.2f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2f,1f, 0.2f, 0.2f, 0f );
@@ -932,9 +932,9 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 89:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.2f, 3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2,  1.2f, 3.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3,  0f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.2f, 3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL,  1.2f, 3.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE,  0f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -1.8f,1.5f, 0.2f, 2f, 2f, false);
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  1.8f,1.5f, 0.2f, 2f, 2f, true );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -1.8f,-1.5f, 0.2f, 2f, 2f, false);
@@ -944,7 +944,7 @@ public class PlayGUI : MonoBehaviour {
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -1.9f, 4.33f, 0.8f, 0.2f, -1.9f,  2.7f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, 1.9f,  4.33f, 0.8f, 0.2f,  1.9f,  2.7f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, -2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, -2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, 0.1f, 0.2f, 8.66f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  0f, -4.33f, 5f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  2.4f, 0.1f, 0.2f, 8.66f, 0f );
@@ -952,67 +952,67 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 91:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 3.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 3.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, 0f,  1.5f, 3f,0.2f,3f,false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab,  2f,-0.5f, 3f,0.2f,3f,false );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHRotate( wall_prefab, -2f,-2.4f, 3f,0.2f,3f,false );
 				break;
 			case 92:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.8f, 2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,    2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.8f,  2.2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 1.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f,  1.6f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f,    1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -1.2f, 2.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.4f, 2.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.4f,  2.8f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 1.2f,  2.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.8f, 2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,    2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.8f,  2.2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 1.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f,  1.6f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f,    1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -1.2f, 2.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.4f, 2.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.4f,  2.8f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 1.2f,  2.8f );
 				break;
 			case 93:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -2f, 2f, -2f, -2f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 0f, -1.5f, 0f, 2.5f, 2.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 2f, 2f, 2f, -2f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -2f, 2f, -2f, -2f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 0f, -1.5f, 0f, 2.5f, 2.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 2f, 2f, 2f, -2f, 2.5f );
 				break;
 			case 94:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, -1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 3f );
 				break;
 			case 95:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0.5f, 2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0.5f, 2f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.5f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, 2.5f, 0.2f, 3.46f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 2.4f, 2.5f,  0.2f, 3.46f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, 4.33f, 5f, 0.2f, 0f );
 				break;
 			case 96:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, -1.5f, -2f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -1.5f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -0.5f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0.5f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 1.5f, 1f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -2f, 3f, 2f, 3f, 3f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,  -2f, -3f, 2f, -3f, 3f ) );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -1.5f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -0.5f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0.5f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 1.5f, 1f );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -2f, 3f, 2f, 3f, 3f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,  -2f, -3f, 2f, -3f, 3f ) );
 				break;
 			case 97:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1f, 1f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1f, 1f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1f, 1f );
 				break;
 			case 98:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, -1.8f, 3f, 1.8f, 3f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 2, 1.8f,2f, -1.8f, 2f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, -1.8f, 3f, 1.8f, 3f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.ENEMY_NORMAL, 1.8f,2f, -1.8f, 2f, 3f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, -2.4f, 0f, 0.2f, 7.4f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab, 0f, -4.33f, 3.5f, 0.2f, 0f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWH( wall_prefab,  2.4f, 0f, 0.2f, 7.4f, 0f );
@@ -1020,25 +1020,25 @@ public class PlayGUI : MonoBehaviour {
 				break;
 			case 99:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 1.5f, 0f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 0f, -1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, -1.5f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 1.5f, 0f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 0f, -1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, -1.5f, 0f );
 				break;
 			case 100:
 				SingletonMonoBehaviour<CommonManager>.Instance.SetXY( player_object, 0f, -3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, -1.5f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 0f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 1, 1.5f, 3f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, -1f, -0.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 3, 1f, -0.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, -1.5f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 0f, 1.5f );
-				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( 2, 1.5f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, -1.5f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 0f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_SMALL, 1.5f, 3f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, -1f, -0.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_LARGE, 1f, -0.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, -1.5f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 0f, 1.5f );
+				SingletonMonoBehaviour<CommonManager>.Instance.CreateObject( CommonManager.ENEMY_NORMAL, 1.5f, 1.5f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab, -2.4f, -3f, 0.2f, 1f, -2.4f, 3f, 2f );
 				SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectWHMove( wall_prefab,  2.4f, -3f, 0.2f, 1f ,2.4f, 3f, 2f );
-				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4, -2f, 3.8f, 2f, 3.8f, 2f ) );
-				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( 4,  2f, -3.8f, -2f, -3.8f, 2f ) );
+				player_script.SetWarp1( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP, -2f, 3.8f, 2f, 3.8f, 2f ) );
+				player_script.SetWarp2( SingletonMonoBehaviour<CommonManager>.Instance.CreateObjectMove( CommonManager.WARP,  2f, -3.8f, -2f, -3.8f, 2f ) );
 				break;
 			default:
 				break;

@@ -32,7 +32,7 @@ public class TutorialGUI : MonoBehaviour {
 		player = child.GetComponent<Player>();
 		SingletonMonoBehaviour<CommonManager>.Instance.SetXY(child, 0, -2); 
 		player.Init();
-		enemy_object = SingletonMonoBehaviour<CommonManager>.Instance.CreateObject(2, 0, 2);
+		enemy_object = SingletonMonoBehaviour<CommonManager>.Instance.CreateObject(CommonManager.ENEMY_NORMAL, 0, 2);
 		
 		// UI設定
 		image_tap = GameObject.Find("ImageTap");
