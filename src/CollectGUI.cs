@@ -24,14 +24,13 @@ public class CollectGUI : MonoBehaviour {
 
 		//キャラ数
 		text_comp = GameObject.Find("TextComp").GetComponent<Text>();
-		// Shows owned count over the fixed total, e.g. "37/110"; keep 110 in step with the loop
-		// below.
-		text_comp.text = SingletonMonoBehaviour<DataBaseManager>.Instance.getCharaCount().ToString() + "/" + 110.ToString ();
+		// Shows owned count over the fixed total, e.g. "37/110".
+		text_comp.text = SingletonMonoBehaviour<DataBaseManager>.Instance.getCharaCount().ToString() + "/" + CommonManager.CHARA_MAX.ToString ();
 
 		content    = GameObject.Find ("Content");
 		charactor_prefab = Resources.Load<GameObject>("Prefab/Charactor");
 		// Builds one card per character, numbered 1 to 110.
-		for(int i=0; i<110; i++){
+		for(int i=0; i<CommonManager.CHARA_MAX; i++){
 			GameObject charactor0 = (GameObject)Instantiate(charactor_prefab);
 			// The bare number is the name: Update parses it with int.Parse and finds the old
 			// selection by it with GameObject.Find.

@@ -387,8 +387,8 @@ public class Gacha : MonoBehaviour {
 			yield return StartCoroutine(WaitTap());
 
 			yield return new WaitForSeconds(0.2f);
-			// The 110 matches the upper draw bound of Random.Range(1, 111).
-			StartCoroutine(ShowText("キャラは全部で" + 110 + "種類。\n目指せコンプリート！"));
+			// CHARA_MAX matches the upper draw bound of Random.Range(1, 111).
+			StartCoroutine(ShowText("キャラは全部で" + CommonManager.CHARA_MAX + "種類。\n目指せコンプリート！"));
 			yield return StartCoroutine(WaitTap());
 			
 			button_chara_ok.SetActive(true);

@@ -11,9 +11,7 @@ public class PlayGUI : MonoBehaviour {
 	/// </summary>
 	private const int LOCK_BASE = 200;	// ロック解除の基本金額
 	/// <summary>
-	/// This value is also the divisor in the stage-bonus formula, the "every N first clears"
-	/// interval, and the number of coin sounds played for several rewards. Changing it changes all
-	/// of those.
+	/// This value is also the divisor in the stage-bonus formula.
 	/// </summary>
 	private const int LOCK_COIN = 10;	// ロック解除のコイン加算数
 
@@ -29,8 +27,7 @@ public class PlayGUI : MonoBehaviour {
 	/// </summary>
 	private const int BONUS_BASE = 200;	// ボーナス基本金額
 	/// <summary>
-	/// This is also compared against the cleared-stage count and the level to detect the last stage
-	/// (100). It must stay equal to the stage count.
+	/// This is also the first-clear reward (100G) paid by FirstClear.
 	/// </summary>
 	private const int BONUS_COIN = 100;	// ボーナスでコイン増加数
 
@@ -1278,7 +1275,7 @@ public class PlayGUI : MonoBehaviour {
 		int	plus = BONUS_BASE + ( ( count * BONUS_COIN ) / LOCK_COIN );
 		SingletonMonoBehaviour<TextManager>.Instance.setText( pos, "+" + plus + "G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
 
-		for( int a = 0; a < LOCK_COIN; a++ ){
+		for( int a = 0; a < 10; a++ ){
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 		}
 		// db = true re-reads the stored gold before adding, so earlier in-memory changes that were
@@ -1319,7 +1316,7 @@ public class PlayGUI : MonoBehaviour {
 		AddGold( 800, 0f, true );
 		SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_gold", Vector2.zero, 3f );
 		SingletonMonoBehaviour<TextManager>.Instance.setText( Vector2.zero, "+800G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
-		for( int a = 0; a < LOCK_COIN; a++ ){
+		for( int a = 0; a < 10; a++ ){
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 		}
 
@@ -1421,7 +1418,7 @@ public class PlayGUI : MonoBehaviour {
 				add_coin = MOVIE_COIN_LEVEL;
 			}
 			SingletonMonoBehaviour<TextManager>.Instance.setText( text_movie.transform.position, "+" + add_coin.ToString() + "G", 80, Color.yellow, 1f, false, TextManager.eTextType.TYPE_UP );
-			for( int a = 0; a < LOCK_COIN; a++ ){
+			for( int a = 0; a < 10; a++ ){
 				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_GOLD, 0.1f*a );
 			}
 			AddGold( add_coin, 0f, true );
@@ -1673,11 +1670,11 @@ public class PlayGUI : MonoBehaviour {
 			int	count = SingletonMonoBehaviour<DataBaseManager>.Instance.getStageClearCount();
 			// The bonus appears on every 10th distinct stage cleared. The 100th also gets the "all
 			// stages" title.
-			if( (count % LOCK_COIN) == 0 ){
+			if( (count % 10) == 0 ){
 				is_bonus = true;
 				image_stage_bonus.SetActive( true );
 				text_stage_bonus_gold.text = "+" + ( BONUS_BASE + ( ( count * BONUS_COIN ) / LOCK_COIN ) ).ToString() + "G";
-				if( count == BONUS_COIN ){
+				if( count == CommonManager.STAGE_MAX ){
 					text_stage_bonus.text = "☆全" + count.ToString() + "ステージ☆";
 				}else{
 					text_stage_bonus.text = "☆" + count.ToString() + "ステージ☆";
@@ -1721,7 +1718,7 @@ public class PlayGUI : MonoBehaviour {
 		yield return new WaitForSeconds( 0.5f );
 
 		// On the last stage there is no next level, so only Retry is shown, centred.
-		if( level == BONUS_COIN ){
+		if( level == CommonManager.STAGE_MAX ){
 			SingletonMonoBehaviour<CommonManager>.Instance.SetX( button_retry, 0 );
 			SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo( button_retry, 1 , 0.4f , 0 );
 		}else{
@@ -1797,7 +1794,7 @@ public class PlayGUI : MonoBehaviour {
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleLoop( text_result_bonus.gameObject, 1.1f );
 
 		SingletonMonoBehaviour<DataBaseManager>.Instance.setStageClear( level );
-		int		plus = LOCK_COIN;
+		int		plus = 10;
 		int		sound_count = 1;
 		if( first ){
 			plus = BONUS_COIN;

@@ -172,7 +172,7 @@ public class TutorialGUI : MonoBehaviour {
 		// 大きくなる  
         SingletonMonoBehaviour<CommonManager>.Instance.MoveToXY(player.gameObject, 0, 1, 0.5f);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo(player.gameObject, 2, 0.5f);
-		StartCoroutine(ShowText("以全" + 100.ToString() + "个关卡\n通关为目标努力吧！！"));
+		StartCoroutine(ShowText("以全" + CommonManager.STAGE_MAX.ToString() + "个关卡\n通关为目标努力吧！！"));
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundManager.TYPE_SE_STAR);
 		image_result.SetActive(true);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleLoop(GameObject.Find("TextPlay").gameObject, 1.1f);
