@@ -31,7 +31,7 @@ public class CollectGUI : MonoBehaviour {
 		charactor_prefab = Resources.Load<GameObject>("Prefab/Charactor");
 		// Builds one card per character, numbered 1 to 110.
 		for(int i=0; i<CommonManager.CHARA_MAX; i++){
-			GameObject charactor0 = (GameObject)Instantiate(charactor_prefab);
+			GameObject charactor0 = Instantiate(charactor_prefab);
 			// The bare number is the name: Update parses it with int.Parse and finds the old
 			// selection by it with GameObject.Find.
 			charactor0.name = (i+1).ToString();

@@ -108,8 +108,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     public void Follow()
     {
-        string url = URL_FOLLOW;
-        Application.OpenURL(url);
+        Application.OpenURL(URL_FOLLOW);
     }
 
     string getKeyWord()
@@ -118,11 +117,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
         
 
-        int wk = UnityEngine.Random.Range(0, key.Length);
-
-        string t = "#" + key[wk];
-
-        return t;
+        return "#" + key[UnityEngine.Random.Range(0, key.Length)];
     }
 
     IEnumerator TwitterSS(eTwitterType type, int no)
@@ -214,8 +209,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
     public Collider2D getTouchCollider2D()
     {
         Vector2 wp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        Collider2D col = Physics2D.OverlapPoint(wp);
-        return col;
+        return Physics2D.OverlapPoint(wp);
     }
 
     public bool IsJapanese()
@@ -384,7 +378,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     public GameObject CreateObject(int type, float x, float y)
     {
-        GameObject ins = Instantiate(getEnemyPrefab(type), new Vector2(x, y), Quaternion.identity) as GameObject;
+        GameObject ins = Instantiate(getEnemyPrefab(type), new Vector2(x, y), Quaternion.identity);
         if (type == WARP)
         {
             return ins;
@@ -397,7 +391,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     public GameObject CreateObjectMove(int type, float x, float y, float move_x, float move_y, float time)
     {
-        GameObject ins = Instantiate(getEnemyPrefab(type), new Vector2(x, y), Quaternion.identity) as GameObject;
+        GameObject ins = Instantiate(getEnemyPrefab(type), new Vector2(x, y), Quaternion.identity);
         if (type == WARP)
         {
             SetMove(ins, move_x, move_y, time);
@@ -412,7 +406,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     public GameObject CreateObjectWH(GameObject obj, float x, float y,float w,float h,float rotate = 0.0f)
     {
-        GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity) as GameObject;
+        GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity);
         
         ins.transform.localScale = new Vector2(w, h);
         
@@ -427,7 +421,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     public GameObject CreateObjectWHMove(GameObject obj, float x, float y, float w, float h, float move_x,float move_y, float time)
     {
-        GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity) as GameObject;
+        GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity);
 
         ins.transform.localScale = new Vector2(w, h);
         SetMove(ins, move_x, move_y, time);
@@ -438,7 +432,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     public GameObject CreateObjectWHRotate(GameObject obj, float x, float y, float w, float h,float time = 3.0f,bool re = false)
     {
-        GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity) as GameObject;
+        GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity);
 
         ins.transform.localScale = new Vector2(w, h);
 
@@ -546,8 +540,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
     public Collider2D getTouchCollider2D(float touch_x, float touch_y)
     {
         Vector2 wp = Camera.main.ScreenToWorldPoint(new Vector2(touch_x, touch_y));
-        Collider2D col = Physics2D.OverlapPoint(wp);
-        return col;
+        return Physics2D.OverlapPoint(wp);
     }
 
     public void Jump(GameObject obj, float time = 0.0f)
@@ -604,7 +597,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
     {
 
         yield return new WaitForSeconds(0.3f);
-        GameObject ins = Instantiate(Resources.Load<GameObject>("Prefab/Gacha")) as GameObject;
+        GameObject ins = Instantiate(Resources.Load<GameObject>("Prefab/Gacha"));
 
         yield return null;
         ins.GetComponent<Gacha>().Skip(skip);

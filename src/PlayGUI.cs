@@ -152,7 +152,7 @@ public class PlayGUI : MonoBehaviour {
 		player_prefab = Resources.Load<GameObject>( "Prefab/Player" );
 
 		// プレイヤーの作成
-		player_object = Instantiate( player_prefab ) as GameObject;
+		player_object = Instantiate( player_prefab );
 
 		player_object.GetComponent<SpriteRenderer>().sprite = SingletonMonoBehaviour<CommonManager>.Instance.GetSprite( SingletonMonoBehaviour<CommonManager>.Instance.getNo() );
 		player_script = player_object.GetComponent<Player>();
@@ -1878,9 +1878,7 @@ public class PlayGUI : MonoBehaviour {
 	/// </summary>
 	void EnemyOut( bool all = false )
 	{
-		int	list_count = enemy_list.Count;
-
-		for( int a = list_count-1; a >= 0 ; a-- ){
+		for( int a = enemy_list.Count-1; a >= 0 ; a-- ){
 			// && binds tighter than ||, so with `all` the null check is skipped.
 			if( all || enemy_list[a] != null && SingletonMonoBehaviour<CommonManager>.Instance.IsOut( enemy_list[a] ) ){
 				SingletonMonoBehaviour<SoundManager>.Instance.PlaySE( SoundManager.TYPE_SE_OUT );

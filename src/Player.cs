@@ -123,7 +123,7 @@ public class Player : MonoBehaviour {
 		if (begin_pos == Vector2.zero) {
 			// A zero begin_pos means no drag is in progress. The first call records the start, and
 			// Shot and Init reset it.
-			begin_pos = (Vector2)Camera.main.ScreenToWorldPoint (pos);
+			begin_pos = Camera.main.ScreenToWorldPoint (pos);
 		} else if (begin_pos != end_pos) {
 			// The slide sound plays once per drag. is_slide is cleared by a short release or by
 			// Init.
@@ -134,7 +134,7 @@ public class Player : MonoBehaviour {
 			}
 		}
 		// タッチの終わり毎にポジションを更新
-		end_pos = (Vector2)Camera.main.ScreenToWorldPoint (pos);
+		end_pos = Camera.main.ScreenToWorldPoint (pos);
 
 		// 矢印を回転させ、パワーを設定している
 		setPower ();
@@ -275,9 +275,7 @@ public class Player : MonoBehaviour {
 		if (collision.gameObject.CompareTag ("Enemy")) {
 			// One effect per contact point, but only one sound per collision.
 			foreach (ContactPoint2D point in collision.contacts) {
-				Vector3 pos = point.point;
-
-				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_enemy", pos, 1.5f);
+				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_enemy", point.point, 1.5f);
 			}
 
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE (SoundManager.TYPE_SE_ENEMY);
@@ -285,9 +283,7 @@ public class Player : MonoBehaviour {
 		// 壁の衝突時の挙動
 		else if (collision.gameObject.CompareTag ("Wall")) {
 			foreach (ContactPoint2D point in collision.contacts) {
-				Vector3 pos = point.point;
-
-				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_wall", pos, 1.5f);
+				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_wall", point.point, 1.5f);
 			}
 
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE (SoundManager.TYPE_SE_WALL);

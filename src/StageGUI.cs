@@ -27,7 +27,7 @@ public class StageGUI : MonoBehaviour
 		content = GameObject.Find("Content");
 
 		// ステージアイコンPREFAB取得
-		image_stage_prefab = Resources.Load<GameObject>( "Prefab/ImageStage" ) as GameObject;
+		image_stage_prefab = Resources.Load<GameObject>( "Prefab/ImageStage" );
 
 		Debug.Log("SageGUI_Start");
 		int stage = SingletonMonoBehaviour<DataBaseManager>.Instance.getDB("Stage", "Etc");	// プレイするステージ番号を取得

@@ -47,7 +47,7 @@ public class TextManager : SingletonMonoBehaviour<TextManager> {
 			Init();
 		}
 		// テキスト生成
-		GameObject text = Instantiate(text_prefab, pos, Quaternion.identity) as GameObject;
+		GameObject text = Instantiate(text_prefab, pos, Quaternion.identity);
 		text.transform.SetParent(canvas.transform, false);
 		// The world position given to Instantiate is replaced by its screen point.
 		text.transform.position = Camera.main.WorldToScreenPoint (pos);

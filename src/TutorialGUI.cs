@@ -26,11 +26,10 @@ public class TutorialGUI : MonoBehaviour {
 		SingletonMonoBehaviour<AdmobManager>.Instance.HideBannerAd();
 
 		// プレイヤー作成
-		GameObject tmp = Resources.Load<GameObject>("Prefab/Player");
-		GameObject child = Instantiate(tmp) as GameObject;
-		child.GetComponent<SpriteRenderer>().sprite = SingletonMonoBehaviour<CommonManager>.Instance.GetSprite(SingletonMonoBehaviour<CommonManager>.Instance.getNo());
-		player = child.GetComponent<Player>();
-		SingletonMonoBehaviour<CommonManager>.Instance.SetXY(child, 0, -2); 
+		GameObject player_object = Instantiate(Resources.Load<GameObject>("Prefab/Player"));
+		player_object.GetComponent<SpriteRenderer>().sprite = SingletonMonoBehaviour<CommonManager>.Instance.GetSprite(SingletonMonoBehaviour<CommonManager>.Instance.getNo());
+		player = player_object.GetComponent<Player>();
+		SingletonMonoBehaviour<CommonManager>.Instance.SetXY(player_object, 0, -2); 
 		player.Init();
 		enemy_object = SingletonMonoBehaviour<CommonManager>.Instance.CreateObject(CommonManager.ENEMY_NORMAL, 0, 2);
 		
