@@ -31,31 +31,31 @@ public class CollectGUI : MonoBehaviour {
 		charactor_prefab = Resources.Load<GameObject>("Prefab/Charactor");
 		// Builds one card per character, numbered 1 to 110.
 		for(int i=0; i<CommonManager.CHARA_MAX; i++){
-			GameObject charactor0 = Instantiate(charactor_prefab);
+			GameObject card = Instantiate(charactor_prefab);
 			// The bare number is the name: Update parses it with int.Parse and finds the old
 			// selection by it with GameObject.Find.
-			charactor0.name = (i+1).ToString();
-			charactor0.GetComponent<RectTransform> ().SetParent (content.transform, false);
+			card.name = (i+1).ToString();
+			card.GetComponent<RectTransform> ().SetParent (content.transform, false);
 
-			charactor0.transform.FindChild ("ImageChara").GetComponent<Image> ().sprite = SingletonMonoBehaviour<CommonManager>.Instance.GetSprite (i + 1);
+			card.transform.FindChild ("ImageChara").GetComponent<Image> ().sprite = SingletonMonoBehaviour<CommonManager>.Instance.GetSprite (i + 1);
 
 			if (SingletonMonoBehaviour<CommonManager>.Instance.IsChara (i + 1)) {
-				if (SingletonMonoBehaviour<CommonManager>.Instance.IsCharaLevel (i + 1) == 1) {
+				if (SingletonMonoBehaviour<CommonManager>.Instance.getCharaLevel (i + 1) == 1) {
 					// Owned characters at level 1 and unowned ones both lose the frame.
-					charactor0.transform.FindChild ("flame").gameObject.SetActive (false);
+					card.transform.FindChild ("flame").gameObject.SetActive (false);
 				}
-				charactor0.transform.FindChild ("TextName").GetComponent <Text>().text = SingletonMonoBehaviour<CommonManager>.Instance.GetName(i+1);
+				card.transform.FindChild ("TextName").GetComponent <Text>().text = SingletonMonoBehaviour<CommonManager>.Instance.GetName(i+1);
 			} else {
-				charactor0.transform.FindChild ("flame").gameObject.SetActive (false);
-				charactor0.transform.FindChild ("ImageChara").GetComponent<Image> ().color = new Color (0f, 0f, 0f, 0.5f);
-				charactor0.transform.FindChild ("TextName").GetComponent <Text>().text = "????";
+				card.transform.FindChild ("flame").gameObject.SetActive (false);
+				card.transform.FindChild ("ImageChara").GetComponent<Image> ().color = new Color (0f, 0f, 0f, 0.5f);
+				card.transform.FindChild ("TextName").GetComponent <Text>().text = "????";
 			}
 
-			charactor0.transform.FindChild ("TextNo").GetComponent <Text>().text = "No." + (i+1).ToString ();
+			card.transform.FindChild ("TextNo").GetComponent <Text>().text = "No." + (i+1).ToString ();
 
 			// Only the currently selected character keeps its select marker.
 			if (SingletonMonoBehaviour<CommonManager>.Instance.getNo () != i + 1){
-				charactor0.transform.FindChild ("ImageSelect").gameObject.SetActive (false);
+				card.transform.FindChild ("ImageSelect").gameObject.SetActive (false);
 			}
 		}
 

@@ -224,11 +224,11 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
     //画面外に消えたか確定
     public bool IsOut(GameObject obj)
     {
-        float x2 = obj.transform.position.x;
-        float y2 = obj.transform.position.y;
+        float x = obj.transform.position.x;
+        float y = obj.transform.position.y;
         float r = obj.transform.localScale.x * obj.GetComponent<CircleCollider2D>().radius;
 
-        if (x2 + r < -2.5 || 2.5 < x2 - r || y2 + r < -4.4 || 4.4 < y2 - r)
+        if (x + r < -2.5 || 2.5 < x - r || y + r < -4.4 || 4.4 < y - r)
         {
             return true;
         }
@@ -430,14 +430,14 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
         return ins;
     }
 
-    public GameObject CreateObjectWHRotate(GameObject obj, float x, float y, float w, float h,float time = 3.0f,bool re = false)
+    public GameObject CreateObjectWHRotate(GameObject obj, float x, float y, float w, float h,float time = 3.0f,bool reverse = false)
     {
         GameObject ins = Instantiate(obj, new Vector2(x, y), Quaternion.identity);
 
         ins.transform.localScale = new Vector2(w, h);
 
         int val = -180;
-        if (re)
+        if (reverse)
         {
             val = 180;
         }
@@ -454,9 +454,9 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
         iTween.ScaleTo(obj, iTween.Hash("x", target_scale.x, "y", target_scale.y, "time", time,"delay",delay ,"isLocal", true, "EaseType", iTween.EaseType.easeOutBack));
     }
 
-    public void ScaleTo(GameObject obj, float to_scale, float time, float delay = 0.0f, bool liner = false)
+    public void ScaleTo(GameObject obj, float to_scale, float time, float delay = 0.0f, bool linear = false)
     {
-        if (liner)
+        if (linear)
         {
             iTween.ScaleTo(obj, iTween.Hash("x", to_scale, "y", to_scale, "time", time, "delay", delay, "isLocal", true, "EaseType", iTween.EaseType.linear));
         }
@@ -466,10 +466,10 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
         }
     }
 
-    public void ScaleFromTo(GameObject obj, float from_scale, float to_scale, float time, float delay = 0.0f, bool liner = false)
+    public void ScaleFromTo(GameObject obj, float from_scale, float to_scale, float time, float delay = 0.0f, bool linear = false)
     {
         obj.transform.localScale = new Vector2(from_scale, from_scale);
-        ScaleTo(obj, to_scale, time, delay, liner);
+        ScaleTo(obj, to_scale, time, delay, linear);
     }
 
     public void ScaleDown(GameObject obj, float time, float delay = 0.0f)
@@ -485,9 +485,9 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
         CommonManager.Instance.ScaleTo(obj, 1.0f, 0.1f, 0.2f);
     }
 
-    public void RotateLoop(GameObject obj,bool re = false)
+    public void RotateLoop(GameObject obj,bool reverse = false)
     {
-        if (re)
+        if (reverse)
         {
             obj.transform.localRotation = Quaternion.Euler(0, 0, 5);
             iTween.RotateTo(obj, iTween.Hash("z", -5, "time", 2.0f, "isLocal", true, "EaseType", iTween.EaseType.linear, "LoopType", "pingPong"));
@@ -512,7 +512,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
         iTween.MoveTo(obj, iTween.Hash("y", obj.transform.localPosition.y + Screen.height / 80, "time", val, "isLocal", true, "EaseType", iTween.EaseType.linear, "loopType", "pingPong"));
     }
 
-    public void AlplaLoop(GameObject obj)
+    public void AlphaLoop(GameObject obj)
     {
 
         iTween.ColorTo(obj, iTween.Hash("a", 0.0f, "time", 1.0f, "isLocal", true, "from", 0.0f, "to", 1.0f, "EaseType", iTween.EaseType.linear, "loopType", "pingPong", "onUpdate", "UpdateAlpha"));
@@ -520,11 +520,11 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
 
     void UpdateAlpha(float alpha)
     {
-        base.gameObject.GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, alpha);
+        gameObject.GetComponent<UnityEngine.UI.Image>().color = new Color(0, 0, 0, alpha);
 
     }
 
-    public void TransFormCopy(Transform t1, Transform t2)
+    public void TransformCopy(Transform t1, Transform t2)
     {
         t1.localPosition = new Vector3(t2.localPosition.x, t2.localPosition.y, t2.localPosition.z);
 
@@ -710,7 +710,7 @@ public class CommonManager : SingletonMonoBehaviour<CommonManager>
         return false;
     }
 
-    public int IsCharaLevel(int no)
+    public int getCharaLevel(int no)
     {
         return chara_list.Find((c) => { return c.Key == no; }).Value;
     }

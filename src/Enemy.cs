@@ -39,9 +39,9 @@ public class Enemy : MonoBehaviour {
 		// Picks again until the character differs from getNo(). It never ends if getCharaRandom
 		// can only return that No.
 		while( true ){
-			KeyValuePair<int,int> list =  SingletonMonoBehaviour<CommonManager>.Instance.getCharaRandom( );
-			no = list.Key;
-			level = list.Value;
+			KeyValuePair<int,int> chara =  SingletonMonoBehaviour<CommonManager>.Instance.getCharaRandom( );
+			no = chara.Key;
+			level = chara.Value;
 			if( no != SingletonMonoBehaviour<CommonManager>.Instance.getNo() )
 				break;
 		}

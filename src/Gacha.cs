@@ -279,14 +279,14 @@ public class Gacha : MonoBehaviour {
     
     // The level read here decides the branch below: 0 means not owned (insert), 1 means owned once
     // (update, shown as evolved), any other value is treated as a duplicate that can only be sold.
-    int is_chara = DataBaseManager.Instance.getCharaLevel(no);
+    int chara_level = DataBaseManager.Instance.getCharaLevel(no);
 
     yield return new WaitForSeconds(0.6f);
-    if(is_chara == 0) {
+    if(chara_level == 0) {
       // 初期データログ
       DataBaseManager.Instance.insertChara(no);
     }
-    else if(is_chara == 1) {
+    else if(chara_level == 1) {
       // 進化
       DataBaseManager.Instance.updateChara(no);
     }
@@ -309,7 +309,7 @@ public class Gacha : MonoBehaviour {
 		CommonManager.Instance.GetPrefab("Prefab/effect_song", Vector2.zero, 3.5f);
     
     // キャラレべルごとに処理
-    if(is_chara == 0) {
+    if(chara_level == 0) {
       // new
       text_new.gameObject.SetActive(true);
 			text_new.color = new Color(0f, 0.7f, 1f);
@@ -324,7 +324,7 @@ public class Gacha : MonoBehaviour {
 			CommonManager.Instance.ScaleLoop(text_new.gameObject, 1.1f);
 			SoundManager.Instance.PlaySE(SoundManager.TYPE_SE_GET_NEW);
     }
-    else if(is_chara == 1) {
+    else if(chara_level == 1) {
       // 進化
 
       // ジャンプ
@@ -372,10 +372,10 @@ public class Gacha : MonoBehaviour {
 		
     // Only an added or updated character triggers CharaReset; a duplicate leaves character data
     // unchanged.
-    if(is_chara == 0 || is_chara == 1) CommonManager.Instance.CharaReset();
+    if(chara_level == 0 || chara_level == 1) CommonManager.Instance.CharaReset();
 
 		// ガチャ初回演出
-		if(is_chara == 0 && gacha == 0) {
+		if(chara_level == 0 && gacha == 0) {
 			image_back.SetActive(true);
 			CommonManager.Instance.ScaleFromTo(image_back, 0f, 1f, 0.5f);
 
@@ -399,7 +399,7 @@ public class Gacha : MonoBehaviour {
 			gacha = 1;
 		}
     // 続いて進化演出
-		else if(is_chara == 1 && gacha == 1) {
+		else if(chara_level == 1 && gacha == 1) {
 			image_back.SetActive(true);
 			CommonManager.Instance.ScaleFromTo(image_back, 0f, 1f, 0.5f);
 

@@ -1888,9 +1888,9 @@ public class PlayGUI : MonoBehaviour {
 				SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_out", enemy_list[a].transform.position, 1.5f );
 				// The score doubles as the payout. 1/5, 2/10 and 3/15 pick the three coin effects;
 				// other values pay without an effect.
-				int	mouth = enemy_list[a].GetComponent<Enemy>().getScore();
+				int	score = enemy_list[a].GetComponent<Enemy>().getScore();
 				GameObject	coin = null;
-				switch( mouth ){
+				switch( score ){
 					case 1:
 					case 5:
 						coin = SingletonMonoBehaviour<CommonManager>.Instance.GetPrefab( "Prefab/effect_coin1", enemy_list[a].transform.position, 0.8f );
@@ -1918,7 +1918,7 @@ public class PlayGUI : MonoBehaviour {
 				}
 				// The 0.5 s delay means this gold is not saved here. Miss and Clear persist it
 				// later.
-				AddGold( mouth, 0.5f );
+				AddGold( score, 0.5f );
 				Destroy( enemy_list[a] );
 				enemy_list.RemoveAt( a );
 			}
