@@ -57,8 +57,8 @@ public class Gacha : MonoBehaviour {
 	private int is_skip;
 
 	// ゴールド変動
-	private void GoldUpdate(int to, int from = 0, bool anime = false) {
-		if(anime) {
+	private void GoldUpdate(int to, int from = 0, bool animate = false) {
+		if(animate) {
 			iTween.ValueTo(gameObject, iTween.Hash("from", from, "to", to, "time", 0.3f, "onUpdate", "UpdateGold"));
 		}
 		else {

@@ -176,7 +176,7 @@ public class TitleGUI : MonoBehaviour {
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown(button_gacha, 0.4f, 0);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown(button_tutorial, 0.4f, 0);
 
-        StartCoroutine(LoadPlay(1));
+        StartCoroutine(LoadScene(1));
 	}
 
 	public void OnStartStart(){
@@ -197,7 +197,7 @@ public class TitleGUI : MonoBehaviour {
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown(button_gacha, 0.4f, 0);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown(button_tutorial, 0.4f, 0);
 
-        StartCoroutine (LoadPlay(0));
+        StartCoroutine (LoadScene(0));
 	}
 
 	public void OnStartChara(){
@@ -218,14 +218,14 @@ public class TitleGUI : MonoBehaviour {
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown(button_gacha, 0.4f, 0);
         SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown(button_tutorial, 0.4f, 0);
 
-        StartCoroutine(LoadPlay(3));
+        StartCoroutine(LoadScene(3));
     }
 
     /// <summary>
     /// type selects the scene: 0 play (tutorial first until the Tutorial flag is set), 1 stage, 2
     /// tutorial, 3 collect. Any other value animates out and loads nothing.
     /// </summary>
-    IEnumerator LoadPlay(int type)
+    IEnumerator LoadScene(int type)
     {
         // Lets the pressed button's 0.4 s grow begin before the rest of the menu leaves.
         yield return new WaitForSeconds(0.3f);
@@ -442,7 +442,7 @@ public class TitleGUI : MonoBehaviour {
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleDown (button_gacha, 0.4f, 0);
 		SingletonMonoBehaviour<CommonManager>.Instance.ScaleTo (button_tutorial, 1.1f, 0.4f, 0);
 
-		StartCoroutine (LoadPlay(2));
+		StartCoroutine (LoadScene(2));
 	}
 
 	// Update is called once per frame
